@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using LogNegocio.VO;
-using LogNegocio.BC;
 
 using LogNegocio.VO.Nomina;
 

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data;
 using LogNegocio.VO;
 using LogNegocio.VO.Nomina;
-using LogNegocio.BC;
 
 namespace LogNegocio.DA.Nomina
 {

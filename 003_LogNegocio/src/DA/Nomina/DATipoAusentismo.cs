@@ -5,8 +5,6 @@ using System.Data;
 using LogNegocio.VO;
 using LogNegocio.VO.Nomina;
 using LogNegocio.DA;
-using LogNegocio.BC;
-using LogNegocio.Datos;
 
 namespace LogNegocio.DA.Nomina
 {

@@ -17,7 +17,7 @@ namespace LogNegocio.VO.Nomina
         /// GetTipoMarcacion treats any value above -1 as set.
         /// </summary>
         public enum eTipo { SinAsignar =-1, Entrada = 0, Salida = 1, SalidaAlimentacion = 2, EntradaAlimentacion = 3 }
-        public enum eEstado { OK = 1, INVALIDO = 2, REPETIDO = 3, FECHA_INVALIDA = 4 }
+        public enum eEstado { OK = 1, INVALIDO = 2, REPETIDO = 3, FECHA_INVALIDA = 4, Leida = 5, ErrorLectura = 6 }
 
         #endregion
 

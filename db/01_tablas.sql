@@ -1,0 +1,217 @@
+-- Tables of the whole program (PostgreSQL standing in for SQL Server, see README).
+-- Column names follow the code: <prefix>_<C text|N number|D date|B boolean|T time><NAME>.
+
+CREATE TABLE IF NOT EXISTS GEN_TIPODATO (
+    DAT_NID          integer PRIMARY KEY,
+    DAT_CDESCRIPCION text
+);
+
+CREATE TABLE IF NOT EXISTS GEN_GENERALES (
+    GEN_CID          text PRIMARY KEY,
+    GEN_CDESCRIPCION text,
+    DAT_NID          integer NOT NULL REFERENCES GEN_TIPODATO,
+    GEN_CVALOR       text,
+    GEN_BDELSISTEMA  boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE IF NOT EXISTS GEN_TIPOIDENTIFICACION (
+    TID_NID     integer PRIMARY KEY,
+    TID_CCODIGO text,
+    TID_CNOMBRE text
+);
+
+CREATE TABLE IF NOT EXISTS NOM_CARGO (CAR_CID text PRIMARY KEY, CAR_CNOMBRE text);
+CREATE TABLE IF NOT EXISTS NOM_CENCOSTO (CEN_CID text PRIMARY KEY, CEN_CNOMBRE text);
+CREATE TABLE IF NOT EXISTS NOM_CLASIFICADOR (CLA_CID text PRIMARY KEY, CLA_CNOMBRE text);
+CREATE TABLE IF NOT EXISTS NOM_SUCURSAL (SUC_CID text PRIMARY KEY, SUC_CNOMBRE text);
+CREATE TABLE IF NOT EXISTS NOM_ESTADOEMP (EST_NID integer PRIMARY KEY, EST_CNOMBRE text);
+CREATE TABLE IF NOT EXISTS NOM_TIPOAUSENTISMO (AUT_CID text PRIMARY KEY, AUT_CNOMBRE text);
+
+CREATE TABLE IF NOT EXISTS NOM_EMPLEADO (
+    EMP_CID        text PRIMARY KEY,
+    TID_NID        integer REFERENCES GEN_TIPOIDENTIFICACION,
+    EMP_CNUM_DOC   text,
+    EMP_CNOMBRES   text,
+    EMP_DFEC_INI   timestamp,
+    EMP_DFEC_FIN   timestamp,
+    EMP_NSUELDO    numeric(18,2) NOT NULL DEFAULT 0,
+    EST_NID        integer REFERENCES NOM_ESTADOEMP,
+    SUC_CID        text REFERENCES NOM_SUCURSAL,
+    CEN_CID        text REFERENCES NOM_CENCOSTO,
+    CLA_CID        text REFERENCES NOM_CLASIFICADOR,
+    CAR_CID        text REFERENCES NOM_CARGO,
+    EMP_DFEC_NAC   timestamp,
+    EMP_IMAGEN     bytea,
+    EMP_CDIRECCION text,
+    EMP_CTELEFONO  text,
+    EMP_BCONFIANZA boolean NOT NULL DEFAULT false,
+    EMP_BEST_DISPO boolean NOT NULL DEFAULT false,
+    EMP_NPRIVILEGE integer NOT NULL DEFAULT 0,
+    FechaCreacion  timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE IF NOT EXISTS NOM_FPT (
+    FIG_NID     integer NOT NULL,
+    EMP_CID     text NOT NULL REFERENCES NOM_EMPLEADO ON DELETE CASCADE,
+    FPT_CVALUE  text,
+    FPT_NLENGTH integer,
+    FPT_NFLAG   integer,
+    PRIMARY KEY (FIG_NID, EMP_CID)
+);
+
+CREATE TABLE IF NOT EXISTS NOM_FESTIVOS (FES_DFECHA date PRIMARY KEY, FES_CDESCRIPCION text);
+
+CREATE TABLE IF NOT EXISTS NOM_HORARIO (
+    HOR_CID           text PRIMARY KEY,
+    HOR_CNOMBRE       text,
+    HOR_TENTRADA      time,
+    HOR_TSALIDA       time,
+    HOR_NTOL_RETARDOS integer NOT NULL DEFAULT 0,
+    HOR_TMAR_ENT_INI  time,
+    HOR_TMAR_ENT_FIN  time,
+    HOR_TMAR_SAL_INI  time,
+    HOR_TMAR_SAL_FIN  time,
+    HOR_BMANEJA_TA    boolean NOT NULL DEFAULT false,
+    HOR_TALIM_INI     time,
+    HOR_TALIM_FIN     time,
+    HOR_NTA           integer,
+    HOR_BHE_BEFORE    boolean,
+    HOR_NTOL_REC      integer,
+    HOR_BHE_AFTER     boolean,
+    HOR_THE_AFTER     time
+);
+
+CREATE TABLE IF NOT EXISTS NOM_TURNO (
+    TUR_CID           text PRIMARY KEY,
+    TUR_CNOMBRE       text,
+    TUR_NUNIDAD_CICLO integer NOT NULL,
+    TUR_NDIASCICLO    integer NOT NULL,
+    TUR_DDESDE        timestamp NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS NOM_TURNODIA (
+    TUR_CID  text NOT NULL REFERENCES NOM_TURNO ON DELETE CASCADE,
+    TUD_NDIA integer NOT NULL,
+    HOR_CID  text NOT NULL REFERENCES NOM_HORARIO,
+    PRIMARY KEY (TUR_CID, TUD_NDIA)
+);
+
+CREATE TABLE IF NOT EXISTS NOM_EMPTURNO (
+    EMT_NID      serial PRIMARY KEY,
+    EMP_CID      text NOT NULL REFERENCES NOM_EMPLEADO ON DELETE CASCADE,
+    TUR_CID      text NOT NULL REFERENCES NOM_TURNO,
+    EMT_DFEC_INI timestamp NOT NULL,
+    EMT_DFEC_FIN timestamp
+);
+
+CREATE TABLE IF NOT EXISTS NOM_AUSENTISMO (
+    AUS_NID         serial PRIMARY KEY,
+    EMP_CID         text NOT NULL REFERENCES NOM_EMPLEADO ON DELETE CASCADE,
+    AUT_CID         text NOT NULL REFERENCES NOM_TIPOAUSENTISMO,
+    AUS_DFEC_INICIO timestamp NOT NULL,
+    AUS_DFEC_FIN    timestamp NOT NULL,
+    AUS_BPAYTIME    boolean NOT NULL DEFAULT false,
+    AUS_DPAY_INICIO timestamp,
+    AUS_DPAY_FIN    timestamp
+);
+
+CREATE TABLE IF NOT EXISTS NOM_ESTADOMARCACION (MAS_NID integer PRIMARY KEY, MAS_CDESCRIPCION text);
+
+CREATE TABLE IF NOT EXISTS NOM_MARCACION (
+    MAR_NID             serial PRIMARY KEY,
+    EMP_CID             text NOT NULL,
+    MAR_DFECHA          timestamp NOT NULL,
+    MAR_NTIPO           integer NOT NULL,
+    MAR_NTIPO_NVO       integer NOT NULL DEFAULT -1,
+    MAR_NTIPO_AUD       integer NOT NULL DEFAULT -1,
+    MAS_NID             integer NOT NULL REFERENCES NOM_ESTADOMARCACION,
+    MAR_CMSG_VALIDACION text,
+    MAR_BMANUAL         boolean NOT NULL DEFAULT false,
+    TUR_CID_VALIDACION  text,
+    HOR_CID_VALIDACION  text,
+    MAR_DGRUPO          timestamp,
+    IdDispositivo       integer,
+    NombreDispositivo   text
+);
+
+CREATE TABLE IF NOT EXISTS NOM_LIQTURNOS (
+    EMP_CID             text NOT NULL,
+    LIT_DFECHA          date NOT NULL,
+    TUR_CID             text NOT NULL,
+    HOR_CID             text,
+    LIT_DENTRADA        timestamp,
+    LIT_DSALIDA_TA      timestamp,
+    LIT_DENTRADA_TA     timestamp,
+    LIT_DSALIDA         timestamp,
+    LIT_NHORAS_TOTAL    numeric(18,4) NOT NULL DEFAULT 0,
+    LIT_NHORAS_TOTAL_TA numeric(18,4) NOT NULL DEFAULT 0,
+    LIT_NRETARDOS       integer,
+    LIT_NSAL_TEMP       integer,
+    LIT_NBASE_LIQ       numeric(18,4),
+    LIT_RN_CANT numeric(18,4), LIT_RN_VLR numeric(18,2),
+    LIT_HE_D_CANT numeric(18,4), LIT_HE_D_VLR numeric(18,2),
+    LIT_HE_N_CANT numeric(18,4), LIT_HE_N_VLR numeric(18,2),
+    LIT_DF_D_CANT numeric(18,4), LIT_DF_D_VLR numeric(18,2),
+    LIT_DF_N_CANT numeric(18,4), LIT_DF_N_VLR numeric(18,2),
+    LIT_HE_F_D_CANT numeric(18,4), LIT_HE_F_D_VLR numeric(18,2),
+    LIT_HE_F_N_CANT numeric(18,4), LIT_HE_F_N_VLR numeric(18,2),
+    LIT_NHORAS_HAB      numeric(18,4),
+    LIT_NVLRHORAS_HAB   numeric(18,2),
+    IdDispositivo       integer,
+    NombreDispositivo   text,
+    PRIMARY KEY (EMP_CID, LIT_DFECHA, TUR_CID)
+);
+
+CREATE TABLE IF NOT EXISTS NOM_PERSONRESTRIC (
+    RES_CID      text PRIMARY KEY,
+    RES_CNOMBRE  text NOT NULL,
+    RES_CEMPRESA text NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GEN_MODULO (MOD_ID integer PRIMARY KEY, MOD_NOMBRE text);
+
+CREATE TABLE IF NOT EXISTS GEN_PERFIL (PER_ID serial PRIMARY KEY, PER_NOMBRE text NOT NULL UNIQUE);
+
+CREATE TABLE IF NOT EXISTS GEN_PERFILMODULO (
+    PER_ID integer NOT NULL REFERENCES GEN_PERFIL ON DELETE CASCADE,
+    MOD_ID integer NOT NULL REFERENCES GEN_MODULO,
+    PRIMARY KEY (PER_ID, MOD_ID)
+);
+
+CREATE TABLE IF NOT EXISTS GEN_USUARIO (
+    USU_ID       serial PRIMARY KEY,
+    USU_USUARIO  text NOT NULL UNIQUE,
+    USU_PASSWORD text,
+    USU_CORREO   text,
+    USU_ESTADO   boolean NOT NULL DEFAULT true,
+    PER_ID       integer NOT NULL REFERENCES GEN_PERFIL
+);
+
+-- The company licence: one row, written by spSetLicEmpresa.
+CREATE TABLE IF NOT EXISTS GEN_EMPRESA (
+    EMA_CNOMBRE  text,
+    EMA_CNIT     text,
+    EMA_CDIGVER  text,
+    EMA_CCODKEY1 text,
+    EMA_CCODKEY2 text
+);
+
+CREATE TABLE IF NOT EXISTS GEN_LICPC (
+    LIC_CCPUID     text NOT NULL,
+    LIC_CHDID      text NOT NULL,
+    LIC_CPCNAME    text,
+    LIC_CKEYVALID  text,
+    LIC_DLASTLOGIN timestamp,
+    PRIMARY KEY (LIC_CCPUID, LIC_CHDID)
+);
+
+CREATE TABLE IF NOT EXISTS GEN_TIPOCONEXION (TCX_NID integer PRIMARY KEY, TCX_CNOMBRE text);
+
+CREATE TABLE IF NOT EXISTS GEN_DISPOSITIVO (
+    DIS_NID           integer PRIMARY KEY,
+    DIS_CNOMBRE       text,
+    DIS_NTIPOCONEXION integer REFERENCES GEN_TIPOCONEXION,
+    DIS_CIP           text,
+    DIS_NPUERTO       integer,
+    DIS_NFAMILIA      integer
+);

@@ -1,0 +1,10 @@
+-- Users, profiles, modules and licences (DAUsuario, DAPerfil, DAModulo, DALicPC).
+
+CREATE FUNCTION SpCrearPerfil(PER_NOMBRE text DEFAULT NULL, OUT PER_ID bigint) LANGUAGE sql AS $$
+    INSERT INTO GEN_PERFIL (PER_NOMBRE) VALUES ($1) RETURNING GEN_PERFIL.PER_ID
+$$;
+
+CREATE FUNCTION SpCrearPerfilModulo(PER_ID integer DEFAULT NULL, MOD_ID integer DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO GEN_PERFILMODULO VALUES ($1, $2)
+$$;
