@@ -5,7 +5,7 @@ using LogNegocio.VO.Generales;
 using LogNegocio.VO.Seguridad;
 using Xunit;
 
-namespace Tests.LogNegocio
+namespace Tests.Negocio
 {
     public class GeneralesTests
     {

@@ -252,9 +252,7 @@ namespace LogNegocio.DA.Nomina
                 using (SqlConnection conexion = new SqlConnection(Connect.getConexion()))
                 {
                     conexion.Open();
-                    // The procedure name is taken as written; the filtered lookup works only if a
-                    // procedure with this exact name exists.
-                    SqlDataReader reader = new SqlCommand("spGet_Sucursal_Filtro_pENDIENTEEEEEEEEEE", conexion)
+                    SqlDataReader reader = new SqlCommand("spGet_PersonRestric_Filtro", conexion)
                     {
                         Parameters = { 
                                   new SqlParameter("@Campo",Campo)
