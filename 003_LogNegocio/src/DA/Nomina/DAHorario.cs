@@ -104,7 +104,7 @@ namespace LogNegocio.DA.Nomina
                     new SqlParameter("@HOR_CNOMBRE", objHorario.Descripcion),                    
                     new SqlParameter("@HOR_TENTRADA", objHorario.Hora_Entrada),
                     new SqlParameter("@HOR_TSALIDA", objHorario.Hora_Salida),
-                    new SqlParameter("@HOR_NTOL_RETARDO", objHorario.Tolerancia_Retardos),
+                    new SqlParameter("@HOR_NTOL_RETARDOS", objHorario.Tolerancia_Retardos),
                     new SqlParameter("@HOR_TMAR_ENT_INI", objHorario.Marcacion_Entrada_Ini),
                     new SqlParameter("@HOR_TMAR_ENT_FIN", objHorario.Marcacion_Entrada_Fin),
                     new SqlParameter("@HOR_TMAR_SAL_INI", objHorario.Marcacion_Salida_Ini),

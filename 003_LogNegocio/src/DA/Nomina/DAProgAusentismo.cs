@@ -75,13 +75,13 @@ namespace LogNegocio.DA.Nomina
         }
 
         /// <summary>
-        /// Función que actualiza las características de un Turno en la BD
+        /// Función que actualiza las características de un ausentismo en la BD
         /// </summary>
         /// <param name="objEntidadBasica">Entidad básica para realizar el UPDATE</param>
         /// <returns>"OK" o un mensaje de excepción en caso de error</returns>
         public string Actualizar(VOEntidadBasica objEntidadBasica)
         {
-            VOTurno pFile = (VOTurno)objEntidadBasica;
+            VOProgAusentismo prAus = (VOProgAusentismo)objEntidadBasica;
 
             string Mensaje = "OK";
             SqlConnection con = new SqlConnection(Connect.getConexion());
@@ -92,11 +92,17 @@ namespace LogNegocio.DA.Nomina
                 if (con.State != ConnectionState.Open) { con.Open(); }
                 myTransaction = con.BeginTransaction();
                 
-                SqlCommand cmm = new SqlCommand("FALTA", con); //nombre del SP
+                SqlCommand cmm = new SqlCommand("spActualizar_Ausentismo", con); //nombre del SP
                 cmm.CommandType = CommandType.StoredProcedure;
 
-
-                cmm.Parameters.Add(new SqlParameter("", pFile.Codigo));
+                cmm.Parameters.Add(new SqlParameter("@AUS_NID", prAus.Id));
+                cmm.Parameters.Add(new SqlParameter("@EMP_CID", prAus.EmpleadoId));
+                cmm.Parameters.Add(new SqlParameter("@AUT_CID", prAus.TipoAusentismoId));
+                cmm.Parameters.Add(new SqlParameter("@AUS_DFEC_INICIO", prAus.FecAus_Inicio));
+                cmm.Parameters.Add(new SqlParameter("@AUS_DFEC_FIN", prAus.FecAus_Fin));
+                cmm.Parameters.Add(new SqlParameter("@AUS_BPAYTIME", prAus.PagarTiempo));
+                cmm.Parameters.Add(new SqlParameter("@AUS_DPAY_INICIO", prAus.FecPagar_Inicio));
+                cmm.Parameters.Add(new SqlParameter("@AUS_DPAY_FIN", prAus.FecPagar_Fin));
 
 
                 cmm.Transaction = myTransaction;
@@ -169,8 +175,8 @@ namespace LogNegocio.DA.Nomina
             using (SqlConnection con = new SqlConnection(Connect.getConexion()))
             {
                 con.Open();
-                SqlCommand cmm = new SqlCommand("FALTA", con);
-                cmm.Parameters.Add(new SqlParameter("@TUR_CID", idEntidadBasica));
+                SqlCommand cmm = new SqlCommand("spGet_Ausentismo", con);
+                cmm.Parameters.Add(new SqlParameter("@AUS_NID", idEntidadBasica));
                 cmm.CommandType = CommandType.StoredProcedure;
                 SqlDataReader reader = cmm.ExecuteReader();
 
@@ -195,7 +201,7 @@ namespace LogNegocio.DA.Nomina
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
-                    SqlCommand cmm = new SqlCommand("FALTA", con);
+                    SqlCommand cmm = new SqlCommand("spGet_AllAusentismo", con);
                     cmm.CommandType = CommandType.StoredProcedure;
                     SqlDataReader reader = cmm.ExecuteReader();
 

@@ -153,10 +153,10 @@ namespace LogNegocio.DA.Nomina
             using (SqlConnection con = new SqlConnection(Connect.getConexion()))
             {
                 con.Open();
-                // The lookup is by shift code, and only the first returned row is mapped. The
-                // result set must include every column read_From_DataReader reads.
-                SqlCommand cmm = new SqlCommand("spGet_Turno", con);
-                cmm.Parameters.Add(new SqlParameter("@TUR_CID", idEntidadBasica));
+                // The lookup is by the programmed shift's id, and only the first returned row is
+                // mapped. The result set must include every column read_From_DataReader reads.
+                SqlCommand cmm = new SqlCommand("spGet_EmpTurno", con);
+                cmm.Parameters.Add(new SqlParameter("@EMT_NID", idEntidadBasica));
                 cmm.CommandType = CommandType.StoredProcedure;
                 SqlDataReader reader = cmm.ExecuteReader();
 
@@ -181,7 +181,7 @@ namespace LogNegocio.DA.Nomina
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
-                    SqlCommand cmm = new SqlCommand("spGet_AllTurno", con);
+                    SqlCommand cmm = new SqlCommand("spGet_AllEmpTurno", con);
                     cmm.CommandType = CommandType.StoredProcedure;
                     SqlDataReader reader = cmm.ExecuteReader();
 
