@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using LogNegocio.DA.Generales;
+using LogNegocio.VO.Generales;
 using LogNegocio.DA.Nomina;
 using LogNegocio.VO.Nomina;
 using Xunit;
@@ -25,11 +28,11 @@ namespace Tests
         /// </summary>
         public static VOHorario Horario(string codigo, string entrada, string salida, int tolerancia = 10, bool alimento = false,
             string alimentoIni = "", string alimentoFin = "", int tiempoA = 0, bool heAntes = false, int heAntesMin = 0,
-            bool heDespues = false, string heDespuesHoras = "")
+            bool heDespues = false, string heDespuesHoras = "", int ventana = 60)
         {
             Func<string, int, string> hora = (h, m) => DateTime.Parse("2000-01-01 " + h).AddMinutes(m).ToString("HH:mm");
-            var horario = new VOHorario(codigo, "Horario " + codigo, entrada, salida, tolerancia, hora(entrada, -60), hora(entrada, 60),
-                hora(salida, -60), hora(salida, 60), alimento, alimentoIni, alimentoFin, tiempoA, heAntes, heAntesMin, heDespues, heDespuesHoras);
+            var horario = new VOHorario(codigo, "Horario " + codigo, entrada, salida, tolerancia, hora(entrada, -ventana), hora(entrada, ventana),
+                hora(salida, -ventana), hora(salida, ventana), alimento, alimentoIni, alimentoFin, tiempoA, heAntes, heAntesMin, heDespues, heDespuesHoras);
             var da = new DAHorario();
             Assert.Equal("OK", da.Buscar(codigo) == null ? da.Crear(horario) : da.Actualizar(horario));
             return horario;
@@ -46,6 +49,48 @@ namespace Tests
             var da = new DATurno();
             Assert.Equal("OK", da.Buscar(codigo) == null ? da.Crear(turno) : da.Actualizar(turno));
             return turno;
+        }
+
+        /// <summary>
+        /// A punch read from a clock, as the download stores it.
+        /// </summary>
+        public static VOMarcacion Marcar(string empleado, string fecha, VOMarcacion.eTipo tipo)
+        {
+            var m = new VOMarcacion { EmpleadoId = empleado, Fec_Marcacion = DateTime.Parse(fecha), TipoId = (int)tipo,
+                EstadoId = (int)VOMarcacion.eEstado.Leida, IdDispositivo = 1, NombreDispositivo = "Reloj 1" };
+            Assert.Equal("OK", m.Crear());
+            return m;
+        }
+
+        /// <summary>
+        /// Settles the period for one employee filter as the settlement popup prepares it, and
+        /// returns the settled days read back. The employees can be changed before they are settled.
+        /// </summary>
+        public static List<VOLiqTurnos> Liquidar(string empleado, DateTime desde, DateTime hasta, Action<VOEmpleado> cambio = null)
+        {
+            VOLiqTurnos.Borrar_LiqTurnos(empleado, "0", "0", "0", desde, hasta);
+            var gen = new DAGenerales();
+            Func<string, string> valor = c => ((VOGenerales)gen.Buscar(c)).Valor;
+            var horarios = DAHorario.Get_Horarios();
+            var turnos = DATurno.GetAll_Turnos();
+            foreach (var t in turnos) t.Llenar_arrTurnosDia();
+            var marcaciones = DAMarcaciones.Get_Marcaciones_Top(0, empleado, "0", "0", "0", desde.AddMinutes(1), hasta.AddHours(23).AddMinutes(59));
+            foreach (var emp in DAEmpleado.TraeLista_Empleados(empleado, "0", "0", "0", desde, hasta))
+            {
+                emp.ListaMarcaciones = marcaciones.Where(m => m.EmpleadoId == emp.Codigo).ToList();
+                emp.porRN = Convert.ToDecimal(valor("B010")); emp.porExt_D = Convert.ToDecimal(valor("B011"));
+                emp.porExt_N = Convert.ToDecimal(valor("B012")); emp.porDF_D = Convert.ToDecimal(valor("B013"));
+                emp.porDF_N = Convert.ToDecimal(valor("B014")); emp.porExt_DF_D = Convert.ToDecimal(valor("B015"));
+                emp.porExt_DF_N = Convert.ToDecimal(valor("B016"));
+                emp.VG_PagaHE_sinTurno_Programado = valor("B101") != "0";
+                emp.VG_PagaHE_DespuesDeXmin = Convert.ToInt32(valor("B102"));
+                emp.VG_Redondeo = Convert.ToInt32(valor("B103"));
+                emp.arrDicc_Horarios = horarios;
+                emp.ListaAllTurnos = turnos;
+                if (cambio != null) cambio(emp);
+                emp.Liquidar_Turnos(desde, hasta);
+            }
+            return DALiqTurnos.Get_LiqTurnos_Top(0, empleado, "0", "0", "0", desde, hasta.AddHours(23).AddMinutes(59));
         }
 
         /// <summary>

@@ -54,8 +54,8 @@ namespace Tests.Negocio
         [Fact]
         public void Parametro_de_salida_devuelve_el_id_creado()
         {
-            int primero = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida A", new System.Collections.Generic.List<VOModulo.Modulo>()));
-            int segundo = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida B", new System.Collections.Generic.List<VOModulo.Modulo>()));
+            int primero = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida " + System.Guid.NewGuid(), new System.Collections.Generic.List<VOModulo.Modulo>()));
+            int segundo = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida " + System.Guid.NewGuid(), new System.Collections.Generic.List<VOModulo.Modulo>()));
             Assert.True(primero > 0);
             Assert.Equal(primero + 1, segundo);
         }

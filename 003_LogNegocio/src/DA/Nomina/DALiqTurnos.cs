@@ -197,10 +197,10 @@ namespace LogNegocio.DA.Nomina
 
                     tran = myConnection.BeginTransaction();
 
-                    // The single id string is sent as @HOR_CID.
-                    SqlCommand objCmd = new SqlCommand("spEliminar_LiqTurnios_Fechas", myConnection);
+                    // The id is the employee's code: all its settled days are deleted.
+                    SqlCommand objCmd = new SqlCommand("spEliminar_LiqTurnos", myConnection);
                     objCmd.CommandType = CommandType.StoredProcedure;
-                    objCmd.Parameters.Add(new SqlParameter("@HOR_CID", idEntidadBasica));
+                    objCmd.Parameters.Add(new SqlParameter("@EMP_CID", idEntidadBasica));
                     
                     objCmd.Transaction = tran;
                     objCmd.ExecuteNonQuery();
@@ -236,8 +236,9 @@ namespace LogNegocio.DA.Nomina
                 myConnection.Open();
 
                 // Only the first row returned is mapped. With no rows, the result is null.
-                SqlCommand objCmd = new SqlCommand("spGet_Falta", myConnection);
+                SqlCommand objCmd = new SqlCommand("spGet_LiqTurnos", myConnection);
                 objCmd.CommandType = CommandType.StoredProcedure;
+                objCmd.Parameters.Add(new SqlParameter("@EMP_CID", idEntidadBasica));
 
                 // The reader is closed together with the connection when the using block ends.
                 SqlDataReader dr = objCmd.ExecuteReader();
@@ -259,7 +260,7 @@ namespace LogNegocio.DA.Nomina
                 {
                     myConnection.Open();
 
-                    SqlCommand objCmd = new SqlCommand("spGet_All_Falta", myConnection);
+                    SqlCommand objCmd = new SqlCommand("spGet_AllLiqTurnos", myConnection);
                     objCmd.CommandType = CommandType.StoredProcedure;
 
                     SqlDataReader dr = objCmd.ExecuteReader();

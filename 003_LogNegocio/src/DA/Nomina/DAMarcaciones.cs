@@ -149,11 +149,10 @@ namespace LogNegocio.DA.Nomina
                 if (cnn.State != ConnectionState.Open) cnn.Open();
                 tra = cnn.BeginTransaction();
 
-                SqlCommand cmd = new SqlCommand("spEliminar_FALTA", cnn);
+                SqlCommand cmd = new SqlCommand("spEliminar_Marcacion", cnn);
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                // The parameter is added with an empty name and the raw id string.
-                cmd.Parameters.Add(new SqlParameter("", idEntidadBasica));
+                cmd.Parameters.Add(new SqlParameter("@MAR_NID", idEntidadBasica));
 
                 cmd.Transaction = tra;
                 cmd.ExecuteNonQuery();
@@ -187,8 +186,8 @@ namespace LogNegocio.DA.Nomina
             {
                 sqlConnection.Open();
 
-                SqlCommand cmd = new SqlCommand("spGet_Horario", sqlConnection);
-                cmd.Parameters.Add(new SqlParameter("@HOR_CID", idEntidadBasica));
+                SqlCommand cmd = new SqlCommand("spGet_Marcacion", sqlConnection);
+                cmd.Parameters.Add(new SqlParameter("@MAR_NID", idEntidadBasica));
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
 
                 SqlDataReader reader = cmd.ExecuteReader();
@@ -211,7 +210,7 @@ namespace LogNegocio.DA.Nomina
                 {
                     sqlConnection.Open();
 
-                    SqlCommand cmd = new SqlCommand("spGet_AllHorarios", sqlConnection);
+                    SqlCommand cmd = new SqlCommand("spGet_AllMarcaciones", sqlConnection);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
 
                     SqlDataReader reader = cmd.ExecuteReader();
@@ -359,7 +358,7 @@ namespace LogNegocio.DA.Nomina
                 SqlCommand cmd = new SqlCommand("spActualiza_Marcacion_Estado", cnn);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new SqlParameter("@MAR_NID", IdMarcacion));
-                cmd.Parameters.Add(new SqlParameter("@MAR_NTIPO", estado));             
+                cmd.Parameters.Add(new SqlParameter("@MAS_NID", estado));             
 
                 // Enlisted in the transaction for the same reason as in Crear.
                 cmd.Transaction = tra;

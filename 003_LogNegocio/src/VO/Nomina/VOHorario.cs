@@ -215,6 +215,15 @@ namespace LogNegocio.VO.Nomina
                 }
 
             /// <summary>
+            /// A copy to anchor to a date, so that a schedule shared by several employees stays as
+            /// it was loaded.
+            /// </summary>
+            public VOHorario Clone()
+                {
+                return (VOHorario)MemberwiseClone();
+                }
+
+            /// <summary>
             /// Devuelve el horario instanciado exc para el horarioId pasado como parámetro
             /// </summary>
             public static VOHorario Buscar(string HorarioId)

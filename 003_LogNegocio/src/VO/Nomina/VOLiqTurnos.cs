@@ -415,7 +415,7 @@ namespace LogNegocio.VO.Nomina
         /// Items are created one by one with no transaction here, so a failure partway leaves the
         /// earlier rows written.
         /// </summary>
-        private static void Insertar_arrLiqTurnos(List<VOLiqTurnos> arrLiqTurnos)
+        internal static void Insertar_arrLiqTurnos(List<VOLiqTurnos> arrLiqTurnos)
         {
             foreach (VOLiqTurnos item in arrLiqTurnos)
             {
@@ -435,7 +435,7 @@ namespace LogNegocio.VO.Nomina
         /// <summary>
         /// Each clock record is saved separately, in list order.
         /// </summary>
-        private static void Actualiza_Marcaciones(List<VOMarcacion> ListaMarcaciones)
+        internal static void Actualiza_Marcaciones(List<VOMarcacion> ListaMarcaciones)
         {
             foreach (VOMarcacion item in ListaMarcaciones)
             {

@@ -108,23 +108,34 @@ namespace LogNegocio.VO.Nomina
             public VOHorario Trae_Horario_paraFecha(DateTime pFecha)
                 {
                 VOHorario xHorario = null;
-                VOTurnoDia xTurnoDia;
                 
                 Llenar_arrTurnosDia();
 
+                VOTurnoDia xTurnoDia = Trae_TurnoDia_paraFecha(pFecha);
+                // If the date has no entry in the list, the result is null.
+                if (xTurnoDia != null)
+                    {
+                    // The schedule's text times are fixed to pFecha before it is returned.
+                    xHorario = VOHorario.Buscar(xTurnoDia.HorarioId);
+                    xHorario.Asigna_FechaHoraIniFin_xFecha(pFecha);
+                    }
+
+                return xHorario;
+                }
+
+            /// <summary>
+            /// The day entry of ArrDias that applies to the date, as it stands (no database call), or
+            /// null when there is none.
+            /// </summary>
+            public VOTurnoDia Trae_TurnoDia_paraFecha(DateTime pFecha)
+                {
                 if (UnidadCiclo == eUniCiclo.Semanal.GetHashCode())
                     {
                     // DayOfWeek gives Sunday as 0. Mapping it to 7 matches the Monday = 1 to
                     // Sunday = 7 day numbers.
                     int xDia_a_Filtrar = ((int)pFecha.DayOfWeek);
                     xDia_a_Filtrar = xDia_a_Filtrar == 0 ? 7 : xDia_a_Filtrar;
-                    xTurnoDia = ArrDias.Find(item => item.Dia == xDia_a_Filtrar);
-                    // If the weekday has no entry in the list, the result is null.
-                    if (xTurnoDia != null)
-                        {
-                        xHorario = VOHorario.Buscar(xTurnoDia.HorarioId);
-                        xHorario.Asigna_FechaHoraIniFin_xFecha(pFecha);
-                        }
+                    return ArrDias.Find(item => item.Dia == xDia_a_Filtrar);
                     }
                 else // por ciclos de X días
                     {
@@ -151,16 +162,8 @@ namespace LogNegocio.VO.Nomina
                             }
                         }
 
-                    xTurnoDia = ArrDias.Find(item => item.Dia == xDia_a_Filtrar);
-                    if (xTurnoDia != null)
-                        {
-                        // The schedule's text times are fixed to pFecha before it is returned.
-                        xHorario = VOHorario.Buscar(xTurnoDia.HorarioId);
-                        xHorario.Asigna_FechaHoraIniFin_xFecha(pFecha);
-                        }
+                    return ArrDias.Find(item => item.Dia == xDia_a_Filtrar);
                     }
-
-                return xHorario;
                 }
         #endregion
     }
