@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using Reportes.VO;
-using LogNegocio.LAL;
 
 namespace Reportes.DA
 {

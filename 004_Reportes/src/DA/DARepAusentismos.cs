@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Reportes.VO;
-using LogNegocio.LAL;
 
 namespace Reportes.DA
 {

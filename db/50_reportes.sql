@@ -1,0 +1,142 @@
+-- DARepMarcaciones
+CREATE FUNCTION sp_Rep_Marcaciones(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
+    MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
+LANGUAGE sql AS $$
+    SELECT m.EMP_CID, e.EMP_CNOMBRES, m.MAR_DFECHA, fn_NombreTipo(m.MAR_NTIPO), fn_NombreTipo(m.MAR_NTIPO_NVO),
+           fn_NombreTipo(m.MAR_NTIPO_AUD), s.MAS_CDESCRIPCION, m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION,
+           m.IdDispositivo, m.NombreDispositivo
+      FROM NOM_MARCACION m
+      JOIN NOM_ESTADOMARCACION s ON s.MAS_NID = m.MAS_NID
+      LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
+     WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date
+     ORDER BY m.EMP_CID, m.MAR_DFECHA
+$$;
+
+-- DARepMarcaciones
+CREATE FUNCTION sp_Rep_Mar_NoValidas(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
+    MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
+LANGUAGE sql AS $$
+    SELECT m.EMP_CID, e.EMP_CNOMBRES, m.MAR_DFECHA, fn_NombreTipo(m.MAR_NTIPO), fn_NombreTipo(m.MAR_NTIPO_NVO),
+           fn_NombreTipo(m.MAR_NTIPO_AUD), s.MAS_CDESCRIPCION, m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION,
+           m.IdDispositivo, m.NombreDispositivo
+      FROM NOM_MARCACION m
+      JOIN NOM_ESTADOMARCACION s ON s.MAS_NID = m.MAS_NID
+      LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
+     WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date
+       AND m.MAS_NID <> 1
+     ORDER BY m.EMP_CID, m.MAR_DFECHA
+$$;
+
+-- DARepListaEmpleados
+CREATE FUNCTION sp_Rep_Empleados(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (EMP_CID text, TID_CCODIGO text, EMP_CNUM_DOC text, EMP_CNOMBRES text, EMP_DFEC_INI timestamp,
+    EMP_NSUELDO numeric, EST_CNOMBRE text, CAR_CNOMBRE text, SUC_CNOMBRE text, CEN_CNOMBRE text, CLA_CNOMBRE text)
+LANGUAGE sql AS $$
+    SELECT e.EMP_CID, t.TID_CCODIGO, e.EMP_CNUM_DOC, e.EMP_CNOMBRES, e.EMP_DFEC_INI, e.EMP_NSUELDO, st.EST_CNOMBRE,
+           ca.CAR_CNOMBRE, su.SUC_CNOMBRE, ce.CEN_CNOMBRE, cl.CLA_CNOMBRE
+      FROM NOM_EMPLEADO e
+      LEFT JOIN GEN_TIPOIDENTIFICACION t ON t.TID_NID = e.TID_NID
+      LEFT JOIN NOM_ESTADOEMP st ON st.EST_NID = e.EST_NID
+      LEFT JOIN NOM_CARGO ca ON ca.CAR_CID = e.CAR_CID
+      LEFT JOIN NOM_SUCURSAL su ON su.SUC_CID = e.SUC_CID
+      LEFT JOIN NOM_CENCOSTO ce ON ce.CEN_CID = e.CEN_CID
+      LEFT JOIN NOM_CLASIFICADOR cl ON cl.CLA_CID = e.CLA_CID
+     WHERE fn_Todos($1, e.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND (e.EMP_DFEC_INI IS NULL OR e.EMP_DFEC_INI::date <= $6::date)
+       AND (e.EMP_DFEC_FIN IS NULL OR e.EMP_DFEC_FIN::date >= $5::date)
+     ORDER BY e.EMP_CID
+$$;
+
+-- DARepRetardos
+CREATE FUNCTION sp_Rep_Retardos(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (LIT_DFECHA date, TID_CCODIGO text, EMP_CNUM_DOC text, EMP_CNOMBRES text, HOR_TENTRADA time,
+    HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA timestamp, LIT_NRETARDOS integer, CAR_CNOMBRE text,
+    SUC_CNOMBRE text)
+LANGUAGE sql AS $$
+    SELECT l.LIT_DFECHA, t.TID_CCODIGO, e.EMP_CNUM_DOC, e.EMP_CNOMBRES, h.HOR_TENTRADA, h.HOR_TSALIDA,
+           l.LIT_DENTRADA, l.LIT_DSALIDA, l.LIT_NRETARDOS, ca.CAR_CNOMBRE, su.SUC_CNOMBRE
+      FROM NOM_LIQTURNOS l
+      JOIN NOM_EMPLEADO e ON e.EMP_CID = l.EMP_CID
+      LEFT JOIN NOM_HORARIO h ON h.HOR_CID = l.HOR_CID
+      LEFT JOIN GEN_TIPOIDENTIFICACION t ON t.TID_NID = e.TID_NID
+      LEFT JOIN NOM_CARGO ca ON ca.CAR_CID = e.CAR_CID
+      LEFT JOIN NOM_SUCURSAL su ON su.SUC_CID = e.SUC_CID
+     WHERE fn_Todos($1, e.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
+       AND l.LIT_NRETARDOS > 0
+     ORDER BY l.LIT_DFECHA, l.EMP_CID
+$$;
+
+-- DARepRetardos_A
+CREATE FUNCTION sp_Rep_Retardos_Alimento(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL,
+    CEN_CID text DEFAULT NULL, CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL,
+    LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (LIT_DFECHA date, TID_CCODIGO text, EMP_CNUM_DOC text, EMP_CNOMBRES text, HOR_TALIM_INI time,
+    HOR_TALIM_FIN time, LIT_DSALIDA_TA timestamp, LIT_DENTRADA_TA timestamp, LIT_NHORAS_TOTAL_TA numeric,
+    CAR_CNOMBRE text, SUC_CNOMBRE text)
+LANGUAGE sql AS $$
+    SELECT l.LIT_DFECHA, t.TID_CCODIGO, e.EMP_CNUM_DOC, e.EMP_CNOMBRES, h.HOR_TALIM_INI, h.HOR_TALIM_FIN,
+           l.LIT_DSALIDA_TA, l.LIT_DENTRADA_TA, l.LIT_NHORAS_TOTAL_TA, ca.CAR_CNOMBRE, su.SUC_CNOMBRE
+      FROM NOM_LIQTURNOS l
+      JOIN NOM_EMPLEADO e ON e.EMP_CID = l.EMP_CID
+      JOIN NOM_HORARIO h ON h.HOR_CID = l.HOR_CID
+      LEFT JOIN GEN_TIPOIDENTIFICACION t ON t.TID_NID = e.TID_NID
+      LEFT JOIN NOM_CARGO ca ON ca.CAR_CID = e.CAR_CID
+      LEFT JOIN NOM_SUCURSAL su ON su.SUC_CID = e.SUC_CID
+     WHERE fn_Todos($1, e.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
+       AND h.HOR_BMANEJA_TA AND l.LIT_DSALIDA_TA IS NOT NULL AND l.LIT_DENTRADA_TA IS NOT NULL
+       AND l.LIT_NHORAS_TOTAL_TA * 60 > coalesce(h.HOR_NTA, 0)
+     ORDER BY l.LIT_DFECHA, l.EMP_CID
+$$;
+
+-- DARepAusentismos
+CREATE FUNCTION sp_Rep_Emp_Ausentismos(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL,
+    CEN_CID text DEFAULT NULL, CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL,
+    LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (EMP_CNUM_DOC text, EMP_CNOMBRES text, AUT_CNOMBRE text, SUC_CNOMBRE text, CEN_CNOMBRE text,
+    CLA_CNOMBRE text, AUS_DFEC_INICIO timestamp, AUS_DFEC_FIN timestamp, Tiempo integer)
+LANGUAGE sql AS $$
+    SELECT e.EMP_CNUM_DOC, e.EMP_CNOMBRES, ta.AUT_CNOMBRE, su.SUC_CNOMBRE, ce.CEN_CNOMBRE, cl.CLA_CNOMBRE,
+           a.AUS_DFEC_INICIO, a.AUS_DFEC_FIN,
+           floor(extract(epoch FROM a.AUS_DFEC_FIN - a.AUS_DFEC_INICIO) / 60)::integer
+      FROM NOM_AUSENTISMO a
+      JOIN NOM_EMPLEADO e ON e.EMP_CID = a.EMP_CID
+      JOIN NOM_TIPOAUSENTISMO ta ON ta.AUT_CID = a.AUT_CID
+      LEFT JOIN NOM_SUCURSAL su ON su.SUC_CID = e.SUC_CID
+      LEFT JOIN NOM_CENCOSTO ce ON ce.CEN_CID = e.CEN_CID
+      LEFT JOIN NOM_CLASIFICADOR cl ON cl.CLA_CID = e.CLA_CID
+     WHERE fn_Todos($1, e.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND a.AUS_DFEC_INICIO::date <= $6::date AND a.AUS_DFEC_FIN::date >= $5::date
+     ORDER BY a.AUS_DFEC_INICIO, e.EMP_CNUM_DOC
+$$;
+
+-- DAInterfaces
+CREATE FUNCTION sp_InterfazOfimatica(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
+RETURNS TABLE (IdDispositivo integer, EMP_CNUM_DOC text, LIT_DFECHA date, Grupo text, CONCEPTO text,
+    CANTIDAD numeric, VALOR numeric)
+LANGUAGE sql AS $$
+    SELECT l.IdDispositivo, e.EMP_CNUM_DOC, l.LIT_DFECHA, e.CLA_CID, c.CONCEPTO, c.CANTIDAD, c.VALOR
+      FROM NOM_LIQTURNOS l
+      JOIN NOM_EMPLEADO e ON e.EMP_CID = l.EMP_CID
+     CROSS JOIN LATERAL (VALUES (1, 'RN', l.LIT_RN_CANT, l.LIT_RN_VLR),
+                                (2, 'HE_D', l.LIT_HE_D_CANT, l.LIT_HE_D_VLR),
+                                (3, 'HE_N', l.LIT_HE_N_CANT, l.LIT_HE_N_VLR),
+                                (4, 'DF_D', l.LIT_DF_D_CANT, l.LIT_DF_D_VLR),
+                                (5, 'DF_N', l.LIT_DF_N_CANT, l.LIT_DF_N_VLR),
+                                (6, 'HE_F_D', l.LIT_HE_F_D_CANT, l.LIT_HE_F_D_VLR),
+                                (7, 'HE_F_N', l.LIT_HE_F_N_CANT, l.LIT_HE_F_N_VLR)) AS c (ORDEN, CONCEPTO, CANTIDAD, VALOR)
+     WHERE fn_Todos($1, e.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
+       AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
+       AND c.CANTIDAD > 0
+     ORDER BY e.EMP_CNUM_DOC, l.LIT_DFECHA, c.ORDEN
+$$;
