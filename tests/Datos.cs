@@ -94,7 +94,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// An active employee of branch SUC, with the salary given, hired on 2024-01-01.
+        /// An active employee of the branch, with the salary given, hired on 2024-01-01, and no punches.
         /// </summary>
         public static VOEmpleado Empleado(string codigo, string sucursal = "S1", decimal sueldo = 2400000m, bool confianza = false)
         {
@@ -105,6 +105,8 @@ namespace Tests
                 FechaInicio = new DateTime(2024, 1, 1), Sueldo = sueldo, EstadoId = 1, SucursalId = sucursal, Confianza = confianza
             };
             new DAEmpleado().Eliminar(codigo);
+            foreach (var m in DAMarcaciones.Get_Marcaciones_Top(0, codigo, "0", "0", "0", new DateTime(2000, 1, 1), new DateTime(2100, 1, 1)))
+                new DAMarcaciones().Eliminar(m.Id.ToString());
             Assert.Equal("OK", new DAEmpleado().Crear(emp));
             return emp;
         }

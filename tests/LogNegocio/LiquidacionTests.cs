@@ -28,10 +28,7 @@ namespace Tests.Negocio
         {
             Datos.Empleado(codigo, confianza: confianza);
             Datos.Turno("T" + horario, VOTurno.eUniCiclo.Semanal, new DateTime(2024, 1, 1), Enumerable.Repeat(horario, 7).ToArray());
-            foreach (var m in DAMarcaciones.Get_Marcaciones_Top(0, codigo, "0", "0", "0", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31)))
-                new DAMarcaciones().Eliminar(m.Id.ToString());
-            if (!DAProgTurno.Get_TurnosXEmpleado(codigo).Any())
-                Assert.Equal("OK", new VOProgTurno(0, "T" + horario, null, codigo, new DateTime(2024, 3, 1), null).Crear());
+            Assert.Equal("OK", new VOProgTurno(0, "T" + horario, null, codigo, new DateTime(2024, 3, 1), null).Crear());
         }
 
         private static decimal[] Cantidades(VOLiqTurnos d)
@@ -206,8 +203,6 @@ namespace Tests.Negocio
         public void Sin_turno_programado_las_horas_son_extra_solo_con_el_parametro()
         {
             Datos.Empleado("9312");
-            foreach (var m in DAMarcaciones.Get_Marcaciones_Top(0, "9312", "0", "0", "0", Lunes, Lunes.AddDays(1)))
-                new DAMarcaciones().Eliminar(m.Id.ToString());
             Datos.Marcar("9312", "2024-03-04 08:00", E);
             Datos.Marcar("9312", "2024-03-04 12:00", S);
             var sinPago = Datos.Liquidar("9312", Lunes, Lunes).Single();

@@ -60,6 +60,29 @@ namespace LogNegocio.DA.Seguridad
 
 
         /// <summary>
+        /// Fills the company licence from the row that ActualizarLicenciaEmpresa writes; with no
+        /// row the instance is left as it is.
+        /// </summary>
+        public static void Get_LicenciaEmpresa(VOEmpresa objEmpresa)
+        {
+            using (SqlConnection con = new SqlConnection(Connect.getConexion()))
+            {
+                con.Open();
+                SqlCommand command = new SqlCommand("spGet_LicEmpresa", con);
+                command.CommandType = CommandType.StoredProcedure;
+                SqlDataReader reader = command.ExecuteReader();
+                if (reader.Read())
+                {
+                    objEmpresa.Nombre = reader["NOMBRE"].ToString();
+                    objEmpresa.Nit = reader["NIT"].ToString();
+                    objEmpresa.DigVer = reader["DIGVER"].ToString();
+                    objEmpresa.Codkey1 = reader["CODKEY1"].ToString();
+                    objEmpresa.Codkey2 = reader["CODKEY2"].ToString();
+                }
+            }
+        }
+
+        /// <summary>
         /// Inserts a computer's licence, identified by CPU id and disk id. Returns "OK" or the
         /// error text.
         /// </summary>

@@ -1,3 +1,5 @@
+using LogNegocio.DA.Seguridad;
+
 namespace LogNegocio.VO.Seguridad
 {
     /// <summary>
@@ -10,5 +12,13 @@ namespace LogNegocio.VO.Seguridad
         public string DigVer { get; set; }
         public string Codkey1 { get; set; }
         public string Codkey2 { get; set; }
+
+        /// <summary>
+        /// Reads the company licence; with none, Codkey1 stays empty.
+        /// </summary>
+        public void Get_DatosEmpresa()
+        {
+            DALicPC.Get_LicenciaEmpresa(this);
+        }
     }
 }
