@@ -144,7 +144,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 if (row.Manual ||row.TipoAudId>=0 ) dgvMarcaciones.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(209, 227, 254);
                 // This test comes after the manual/audited one, so a non-valid state wins and the
                 // row is red even when it is also manual or audited.
-                if (row.EstadoId != VOMarcacion.eEstado.Valida.GetHashCode()) dgvMarcaciones.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(255, 180, 180);
+                if (row.EstadoId != VOMarcacion.eEstado.OK.GetHashCode()) dgvMarcaciones.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(255, 180, 180);
                 
             }
         }

@@ -58,7 +58,6 @@ namespace AppWinPresentacion.Formularios.Nomina
 
             ColaEmp = Prepara_Cola_de_Empleados();
 
-            var dispUI = System.Windows.Threading.Dispatcher.CurrentDispatcher;
             // The queue is read only by this task; Prepara_Cola_de_Empleados runs first on the UI
             // thread, so deletion and loading finish before the form is shown and before any
             // employee is settled.
@@ -73,11 +72,11 @@ namespace AppWinPresentacion.Formularios.Nomina
                     }
                 }
 
-                // The dispatcher captured on the UI thread in Load marshals the control updates
-                // back to it; touching the controls directly from the task would cross threads. If
-                // Liquidar_Turnos throws, this block is never reached and the wait image stays
-                // visible.
-                dispUI.BeginInvoke(new Action(() => 
+                // The form's BeginInvoke marshals the control updates back to the UI thread
+                // (a WPF dispatcher is never pumped by the WinForms loop under Mono); touching the
+                // controls directly from the task would cross threads. If Liquidar_Turnos throws,
+                // this block is never reached and the wait image stays visible.
+                this.BeginInvoke(new Action(() => 
                 {
                     lblMsg1.Text = "PROCESO TERMINADO ...";
                     picGif.Image = null;
