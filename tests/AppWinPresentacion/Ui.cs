@@ -18,9 +18,20 @@ namespace Tests.Programa
             return (T)raiz.Controls.Find(nombre, true).First();
         }
 
+        /// <summary>
+        /// Brings the control's tab to the front, as a user does before using it.
+        /// </summary>
+        public static Control AlFrente(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+                if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            Application.DoEvents();
+            return control;
+        }
+
         public static void Clic(Control raiz, string nombre)
         {
-            Control control = Control<Control>(raiz, nombre);
+            Control control = AlFrente(Control<Control>(raiz, nombre));
             LinkLabel enlace = control as LinkLabel;
             if (enlace == null) ((Button)control).PerformClick();
             else typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -136,6 +136,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             this.btnInfHorasTurno = new System.Windows.Forms.Button();
             this.lblGenerandoHT = new System.Windows.Forms.Label();
             this.lnkHorasTurno = new System.Windows.Forms.LinkLabel();
+            this.linkInfHorVlrHabil = new System.Windows.Forms.LinkLabel();
             this.btnInfInasist = new System.Windows.Forms.Button();
             this.btnInfRetardos_A = new System.Windows.Forms.Button();
             this.btnInfRetardos = new System.Windows.Forms.Button();
@@ -960,6 +961,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             this.groupBox5.Controls.Add(this.btnInfHorasTurno);
             this.groupBox5.Controls.Add(this.lblGenerandoHT);
             this.groupBox5.Controls.Add(this.lnkHorasTurno);
+            this.groupBox5.Controls.Add(this.linkInfHorVlrHabil);
             this.groupBox5.Controls.Add(this.btnInfInasist);
             this.groupBox5.Controls.Add(this.btnInfRetardos_A);
             this.groupBox5.Controls.Add(this.btnInfRetardos);
@@ -1069,6 +1071,18 @@ namespace AppWinPresentacion.Formularios.Nomina
             this.lnkHorasTurno.TabStop = true;
             this.lnkHorasTurno.Text = "Horas x Turno (8h.)";
             this.lnkHorasTurno.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkHorasTurno_LinkClicked);
+            // 
+            // linkInfHorVlrHabil
+            // 
+            this.linkInfHorVlrHabil.AutoSize = true;
+            this.linkInfHorVlrHabil.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.linkInfHorVlrHabil.Location = new System.Drawing.Point(7, 261);
+            this.linkInfHorVlrHabil.Name = "linkInfHorVlrHabil";
+            this.linkInfHorVlrHabil.Size = new System.Drawing.Size(109, 13);
+            this.linkInfHorVlrHabil.TabIndex = 122;
+            this.linkInfHorVlrHabil.TabStop = true;
+            this.linkInfHorVlrHabil.Text = "Horas y Valor Hábiles";
+            this.linkInfHorVlrHabil.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkInfHorVlrHabil_LinkClicked);
             // 
             // btnInfInasist
             // 
@@ -1579,6 +1593,7 @@ namespace AppWinPresentacion.Formularios.Nomina
         private System.Windows.Forms.Button btnInfHorasTurno;
         private System.Windows.Forms.Label lblGenerandoHT;
         private System.Windows.Forms.LinkLabel lnkHorasTurno;
+        private System.Windows.Forms.LinkLabel linkInfHorVlrHabil;
         private System.Windows.Forms.Button btnInfRetardos_A;
         private System.Windows.Forms.Label lblGenerandoRet_A;
         private System.Windows.Forms.LinkLabel linkInfRetardos_A;

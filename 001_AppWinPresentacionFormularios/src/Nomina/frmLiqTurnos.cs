@@ -1063,12 +1063,11 @@ namespace AppWinPresentacion.Formularios.Nomina
         /// Runs twice, as in the other report methods: first on the worker thread, where
         /// InvokeRequired is true, to query, write and open the file; then again through Invoke on
         /// the UI thread, where InvokeRequired is false, to hide the progress label and re-enable
-        /// the link. The test here reads lblGenerando and BtnInfNomHE_Excel, while the else branch
-        /// resets lblGenSiigo and linkPlanoSIIGO.
+        /// the link.
         /// </summary>
         private void StartReport_SIIGO()
         {
-            if (this.lblGenerando.InvokeRequired && this.BtnInfNomHE_Excel.InvokeRequired)
+            if (this.lblGenSiigo.InvokeRequired && this.linkPlanoSIIGO.InvokeRequired)
             {
                 DateTime dtFecInicia = Convert.ToDateTime(dtpFecDesde.Text);
                 DateTime dtFecFinal = Convert.ToDateTime(dtpFecHasta.Text);
