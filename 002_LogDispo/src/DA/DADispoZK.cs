@@ -209,12 +209,12 @@ namespace LogDispo.DA
 
         public string get_cadCodigo()
         {
-            return "Código Horario";
+            return "Código Dispositivo";
         }
 
         public string get_cadDescripcion()
         {
-            return "Nombre Horario";
+            return "Nombre Dispositivo";
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace LogDispo.DA
                 using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
                 {
                     cn.Open();
-                    SqlCommand cmd = new SqlCommand("spGet_Horario_Filtro", cn);
+                    SqlCommand cmd = new SqlCommand("spGet_Dispositivo_Filtro", cn);
                     // Parameters may be added before CommandType is set; they are only bound at
                     // execution.
                     cmd.Parameters.Add(new SqlParameter("@Campo", Campo));
