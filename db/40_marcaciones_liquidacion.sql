@@ -11,20 +11,14 @@ LANGUAGE sql IMMUTABLE AS $$
 $$;
 
 -- DAMarcaciones
-CREATE FUNCTION fn_Marcaciones()
-RETURNS TABLE (MAR_NID integer, EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, MAR_NTIPO integer, TipoStr text,
-    MAR_NTIPO_NVO integer, TipoNvoStr text, MAR_NTIPO_AUD integer, TipoAudStr text, MAS_NID integer,
-    MAS_CDESCRIPCION text, MAR_CMSG_VALIDACION text, MAR_BMANUAL boolean, TUR_CID_VALIDACION text,
-    HOR_CID_VALIDACION text, MAR_DGRUPO timestamp, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql STABLE AS $$
-    SELECT m.MAR_NID, m.EMP_CID, e.EMP_CNOMBRES, m.MAR_DFECHA, m.MAR_NTIPO, fn_NombreTipo(m.MAR_NTIPO),
-           m.MAR_NTIPO_NVO, fn_NombreTipo(m.MAR_NTIPO_NVO), m.MAR_NTIPO_AUD, fn_NombreTipo(m.MAR_NTIPO_AUD),
+CREATE OR REPLACE VIEW V_MARCACIONES AS
+    SELECT m.MAR_NID, m.EMP_CID, e.EMP_CNOMBRES AS NOMBRES, m.MAR_DFECHA, m.MAR_NTIPO, fn_NombreTipo(m.MAR_NTIPO) AS TipoStr,
+           m.MAR_NTIPO_NVO, fn_NombreTipo(m.MAR_NTIPO_NVO) AS TipoNvoStr, m.MAR_NTIPO_AUD, fn_NombreTipo(m.MAR_NTIPO_AUD) AS TipoAudStr,
            m.MAS_NID, s.MAS_CDESCRIPCION, m.MAR_CMSG_VALIDACION, m.MAR_BMANUAL, m.TUR_CID_VALIDACION,
            m.HOR_CID_VALIDACION, m.MAR_DGRUPO, m.IdDispositivo, m.NombreDispositivo
       FROM NOM_MARCACION m
       JOIN NOM_ESTADOMARCACION s ON s.MAS_NID = m.MAS_NID
-      LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
-$$;
+      LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID;
 
 CREATE FUNCTION spCrear_Marcacion(EMP_CID text DEFAULT NULL, MAR_DFECHA timestamp DEFAULT NULL,
     MAR_NTIPO integer DEFAULT NULL, MAR_NTIPO_NVO integer DEFAULT NULL, MAR_NTIPO_AUD integer DEFAULT NULL,
@@ -60,32 +54,20 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 CREATE FUNCTION spGet_Marcacion(MAR_NID integer DEFAULT NULL)
-RETURNS TABLE (MAR_NID integer, EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, MAR_NTIPO integer, TipoStr text,
-    MAR_NTIPO_NVO integer, TipoNvoStr text, MAR_NTIPO_AUD integer, TipoAudStr text, MAS_NID integer,
-    MAS_CDESCRIPCION text, MAR_CMSG_VALIDACION text, MAR_BMANUAL boolean, TUR_CID_VALIDACION text,
-    HOR_CID_VALIDACION text, MAR_DGRUPO timestamp, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql AS $$
-    SELECT m.* FROM fn_Marcaciones() m WHERE m.MAR_NID = $1
+RETURNS SETOF V_MARCACIONES LANGUAGE sql AS $$
+    SELECT m.* FROM V_MARCACIONES m WHERE m.MAR_NID = $1
 $$;
 
 CREATE FUNCTION spGet_AllMarcaciones()
-RETURNS TABLE (MAR_NID integer, EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, MAR_NTIPO integer, TipoStr text,
-    MAR_NTIPO_NVO integer, TipoNvoStr text, MAR_NTIPO_AUD integer, TipoAudStr text, MAS_NID integer,
-    MAS_CDESCRIPCION text, MAR_CMSG_VALIDACION text, MAR_BMANUAL boolean, TUR_CID_VALIDACION text,
-    HOR_CID_VALIDACION text, MAR_DGRUPO timestamp, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql AS $$
-    SELECT m.* FROM fn_Marcaciones() m ORDER BY m.MAR_NID
+RETURNS SETOF V_MARCACIONES LANGUAGE sql AS $$
+    SELECT m.* FROM V_MARCACIONES m ORDER BY m.MAR_NID
 $$;
 
 CREATE FUNCTION spGet_Marcaciones(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
     CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL,
     TOP_CUANTOS integer DEFAULT NULL)
-RETURNS TABLE (MAR_NID integer, EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, MAR_NTIPO integer, TipoStr text,
-    MAR_NTIPO_NVO integer, TipoNvoStr text, MAR_NTIPO_AUD integer, TipoAudStr text, MAS_NID integer,
-    MAS_CDESCRIPCION text, MAR_CMSG_VALIDACION text, MAR_BMANUAL boolean, TUR_CID_VALIDACION text,
-    HOR_CID_VALIDACION text, MAR_DGRUPO timestamp, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql AS $$
-    SELECT m.* FROM fn_Marcaciones() m
+RETURNS SETOF V_MARCACIONES LANGUAGE sql AS $$
+    SELECT m.* FROM V_MARCACIONES m
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
      WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
        AND m.MAR_DFECHA BETWEEN $5 AND $6
@@ -102,17 +84,8 @@ RETURNS TABLE (EMP_CID text, MAR_DFECHA timestamp) LANGUAGE sql AS $$
 $$;
 
 -- DALiqTurnos
-CREATE FUNCTION fn_LiqTurnos()
-RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CNOMBRE text, CAR_CNOMBRE text,
-    HOR_CID text, HOR_TENTRADA time, HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA_TA timestamp,
-    LIT_DENTRADA_TA timestamp, LIT_DSALIDA timestamp, LIT_NHORAS_TOTAL numeric, LIT_NHORAS_TOTAL_TA numeric,
-    LIT_NRETARDOS integer, LIT_NSAL_TEMP integer, LIT_NBASE_LIQ numeric, LIT_RN_CANT numeric, LIT_RN_VLR numeric,
-    LIT_HE_D_CANT numeric, LIT_HE_D_VLR numeric, LIT_HE_N_CANT numeric, LIT_HE_N_VLR numeric,
-    LIT_DF_D_CANT numeric, LIT_DF_D_VLR numeric, LIT_DF_N_CANT numeric, LIT_DF_N_VLR numeric,
-    LIT_HE_F_D_CANT numeric, LIT_HE_F_D_VLR numeric, LIT_HE_F_N_CANT numeric, LIT_HE_F_N_VLR numeric,
-    LIT_NHORAS_HAB numeric, LIT_NVLRHORAS_HAB numeric, SUC_CID text, CEN_CID text, CLA_CID text, CAR_CID text)
-LANGUAGE sql STABLE AS $$
-    SELECT l.EMP_CID, e.EMP_CNOMBRES, l.LIT_DFECHA, l.TUR_CID, t.TUR_CNOMBRE, c.CAR_CNOMBRE, l.HOR_CID,
+CREATE OR REPLACE VIEW V_LIQTURNOS AS
+    SELECT l.EMP_CID, e.EMP_CNOMBRES AS NOMBRES, l.LIT_DFECHA, l.TUR_CID, t.TUR_CNOMBRE, c.CAR_CNOMBRE, l.HOR_CID,
            h.HOR_TENTRADA, h.HOR_TSALIDA, l.LIT_DENTRADA, l.LIT_DSALIDA_TA, l.LIT_DENTRADA_TA, l.LIT_DSALIDA,
            l.LIT_NHORAS_TOTAL, l.LIT_NHORAS_TOTAL_TA, l.LIT_NRETARDOS, l.LIT_NSAL_TEMP, l.LIT_NBASE_LIQ,
            l.LIT_RN_CANT, l.LIT_RN_VLR, l.LIT_HE_D_CANT, l.LIT_HE_D_VLR, l.LIT_HE_N_CANT, l.LIT_HE_N_VLR,
@@ -123,8 +96,7 @@ LANGUAGE sql STABLE AS $$
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = l.EMP_CID
       LEFT JOIN NOM_TURNO t ON t.TUR_CID = l.TUR_CID
       LEFT JOIN NOM_CARGO c ON c.CAR_CID = e.CAR_CID
-      LEFT JOIN NOM_HORARIO h ON h.HOR_CID = l.HOR_CID
-$$;
+      LEFT JOIN NOM_HORARIO h ON h.HOR_CID = l.HOR_CID;
 
 CREATE FUNCTION spCrear_LiqTurnos(EMP_CID text DEFAULT NULL, LIT_DFECHA date DEFAULT NULL, TUR_CID text DEFAULT NULL,
     HOR_CID text DEFAULT NULL, LIT_DENTRADA timestamp DEFAULT NULL, LIT_DSALIDA_TA timestamp DEFAULT NULL,
@@ -174,44 +146,20 @@ CREATE FUNCTION spEliminar_LiqTurnos(EMP_CID text DEFAULT NULL) RETURNS void LAN
 $$;
 
 CREATE FUNCTION spGet_LiqTurnos(EMP_CID text DEFAULT NULL)
-RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CNOMBRE text, CAR_CNOMBRE text,
-    HOR_CID text, HOR_TENTRADA time, HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA_TA timestamp,
-    LIT_DENTRADA_TA timestamp, LIT_DSALIDA timestamp, LIT_NHORAS_TOTAL numeric, LIT_NHORAS_TOTAL_TA numeric,
-    LIT_NRETARDOS integer, LIT_NSAL_TEMP integer, LIT_NBASE_LIQ numeric, LIT_RN_CANT numeric, LIT_RN_VLR numeric,
-    LIT_HE_D_CANT numeric, LIT_HE_D_VLR numeric, LIT_HE_N_CANT numeric, LIT_HE_N_VLR numeric,
-    LIT_DF_D_CANT numeric, LIT_DF_D_VLR numeric, LIT_DF_N_CANT numeric, LIT_DF_N_VLR numeric,
-    LIT_HE_F_D_CANT numeric, LIT_HE_F_D_VLR numeric, LIT_HE_F_N_CANT numeric, LIT_HE_F_N_VLR numeric,
-    LIT_NHORAS_HAB numeric, LIT_NVLRHORAS_HAB numeric, SUC_CID text, CEN_CID text, CLA_CID text, CAR_CID text)
-LANGUAGE sql AS $$
-    SELECT l.* FROM fn_LiqTurnos() l WHERE l.EMP_CID = $1 ORDER BY l.LIT_DFECHA, l.TUR_CID
+RETURNS SETOF V_LIQTURNOS LANGUAGE sql AS $$
+    SELECT l.* FROM V_LIQTURNOS l WHERE l.EMP_CID = $1 ORDER BY l.LIT_DFECHA, l.TUR_CID
 $$;
 
 CREATE FUNCTION spGet_AllLiqTurnos()
-RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CNOMBRE text, CAR_CNOMBRE text,
-    HOR_CID text, HOR_TENTRADA time, HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA_TA timestamp,
-    LIT_DENTRADA_TA timestamp, LIT_DSALIDA timestamp, LIT_NHORAS_TOTAL numeric, LIT_NHORAS_TOTAL_TA numeric,
-    LIT_NRETARDOS integer, LIT_NSAL_TEMP integer, LIT_NBASE_LIQ numeric, LIT_RN_CANT numeric, LIT_RN_VLR numeric,
-    LIT_HE_D_CANT numeric, LIT_HE_D_VLR numeric, LIT_HE_N_CANT numeric, LIT_HE_N_VLR numeric,
-    LIT_DF_D_CANT numeric, LIT_DF_D_VLR numeric, LIT_DF_N_CANT numeric, LIT_DF_N_VLR numeric,
-    LIT_HE_F_D_CANT numeric, LIT_HE_F_D_VLR numeric, LIT_HE_F_N_CANT numeric, LIT_HE_F_N_VLR numeric,
-    LIT_NHORAS_HAB numeric, LIT_NVLRHORAS_HAB numeric, SUC_CID text, CEN_CID text, CLA_CID text, CAR_CID text)
-LANGUAGE sql AS $$
-    SELECT l.* FROM fn_LiqTurnos() l ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
+RETURNS SETOF V_LIQTURNOS LANGUAGE sql AS $$
+    SELECT l.* FROM V_LIQTURNOS l ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
 $$;
 
 CREATE FUNCTION spGet_Liq_Turnos(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
     CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL,
     TOP_CUANTOS integer DEFAULT NULL)
-RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CNOMBRE text, CAR_CNOMBRE text,
-    HOR_CID text, HOR_TENTRADA time, HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA_TA timestamp,
-    LIT_DENTRADA_TA timestamp, LIT_DSALIDA timestamp, LIT_NHORAS_TOTAL numeric, LIT_NHORAS_TOTAL_TA numeric,
-    LIT_NRETARDOS integer, LIT_NSAL_TEMP integer, LIT_NBASE_LIQ numeric, LIT_RN_CANT numeric, LIT_RN_VLR numeric,
-    LIT_HE_D_CANT numeric, LIT_HE_D_VLR numeric, LIT_HE_N_CANT numeric, LIT_HE_N_VLR numeric,
-    LIT_DF_D_CANT numeric, LIT_DF_D_VLR numeric, LIT_DF_N_CANT numeric, LIT_DF_N_VLR numeric,
-    LIT_HE_F_D_CANT numeric, LIT_HE_F_D_VLR numeric, LIT_HE_F_N_CANT numeric, LIT_HE_F_N_VLR numeric,
-    LIT_NHORAS_HAB numeric, LIT_NVLRHORAS_HAB numeric, SUC_CID text, CEN_CID text, CLA_CID text, CAR_CID text)
-LANGUAGE sql AS $$
-    SELECT l.* FROM fn_LiqTurnos() l
+RETURNS SETOF V_LIQTURNOS LANGUAGE sql AS $$
+    SELECT l.* FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
      ORDER BY l.LIT_DFECHA, l.EMP_CID, l.TUR_CID
@@ -221,16 +169,8 @@ $$;
 CREATE FUNCTION spGet_Liq_Turnos_RepExcel(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL,
     CEN_CID text DEFAULT NULL, CLA_CID text DEFAULT NULL, CAR_CID text DEFAULT NULL,
     LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
-RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CNOMBRE text, CAR_CNOMBRE text,
-    HOR_CID text, HOR_TENTRADA time, HOR_TSALIDA time, LIT_DENTRADA timestamp, LIT_DSALIDA_TA timestamp,
-    LIT_DENTRADA_TA timestamp, LIT_DSALIDA timestamp, LIT_NHORAS_TOTAL numeric, LIT_NHORAS_TOTAL_TA numeric,
-    LIT_NRETARDOS integer, LIT_NSAL_TEMP integer, LIT_NBASE_LIQ numeric, LIT_RN_CANT numeric, LIT_RN_VLR numeric,
-    LIT_HE_D_CANT numeric, LIT_HE_D_VLR numeric, LIT_HE_N_CANT numeric, LIT_HE_N_VLR numeric,
-    LIT_DF_D_CANT numeric, LIT_DF_D_VLR numeric, LIT_DF_N_CANT numeric, LIT_DF_N_VLR numeric,
-    LIT_HE_F_D_CANT numeric, LIT_HE_F_D_VLR numeric, LIT_HE_F_N_CANT numeric, LIT_HE_F_N_VLR numeric,
-    LIT_NHORAS_HAB numeric, LIT_NVLRHORAS_HAB numeric, SUC_CID text, CEN_CID text, CLA_CID text, CAR_CID text)
-LANGUAGE sql AS $$
-    SELECT l.* FROM fn_LiqTurnos() l
+RETURNS SETOF V_LIQTURNOS LANGUAGE sql AS $$
+    SELECT l.* FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND fn_Todos($5, l.CAR_CID) AND l.LIT_DFECHA BETWEEN $6::date AND $7::date
      ORDER BY l.LIT_DFECHA, l.EMP_CID, l.TUR_CID
@@ -242,7 +182,7 @@ CREATE FUNCTION spEliminar_LiqTurnos_Fechas(EMP_CID text DEFAULT NULL, SUC_CID t
 RETURNS SETOF NOM_LIQTURNOS LANGUAGE sql AS $$
     DELETE FROM NOM_LIQTURNOS d
      WHERE (d.EMP_CID, d.LIT_DFECHA, d.TUR_CID) IN
-           (SELECT l.EMP_CID, l.LIT_DFECHA, l.TUR_CID FROM fn_LiqTurnos() l
+           (SELECT l.EMP_CID, l.LIT_DFECHA, l.TUR_CID FROM V_LIQTURNOS l
              WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID)
                AND fn_Todos($4, l.CLA_CID) AND l.LIT_DFECHA BETWEEN $5::date AND $6::date);
     SELECT * FROM NOM_LIQTURNOS WHERE false
@@ -260,7 +200,7 @@ RETURNS void LANGUAGE sql AS $$
                       FROM NOM_MARCACION m
                      WHERE m.EMP_CID = u.EMP_CID AND m.MAR_DGRUPO::date = u.LIT_DFECHA AND m.MAS_NID = 1) p)
      WHERE (u.EMP_CID, u.LIT_DFECHA, u.TUR_CID) IN
-           (SELECT l.EMP_CID, l.LIT_DFECHA, l.TUR_CID FROM fn_LiqTurnos() l
+           (SELECT l.EMP_CID, l.LIT_DFECHA, l.TUR_CID FROM V_LIQTURNOS l
              WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID)
                AND fn_Todos($4, l.CLA_CID) AND l.LIT_DFECHA BETWEEN $5::date AND $6::date)
 $$;
@@ -278,7 +218,7 @@ LANGUAGE sql AS $$
            l.HOR_TSALIDA, l.LIT_DENTRADA, l.LIT_DSALIDA, l.LIT_NHORAS_TOTAL, l.LIT_NRETARDOS, l.LIT_NSAL_TEMP,
            l.LIT_RN_CANT, l.LIT_HE_D_CANT, l.LIT_HE_N_CANT, l.LIT_DF_D_CANT, l.LIT_DF_N_CANT, l.LIT_HE_F_D_CANT,
            l.LIT_HE_F_N_CANT
-      FROM fn_LiqTurnos() l
+      FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND fn_Todos($5, l.CAR_CID) AND l.LIT_DFECHA BETWEEN $6::date AND $7::date
      ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
@@ -300,7 +240,7 @@ LANGUAGE sql AS $$
            l.LIT_NHORAS_HAB, l.LIT_NVLRHORAS_HAB, l.LIT_RN_CANT, l.LIT_RN_VLR, l.LIT_HE_D_CANT, l.LIT_HE_D_VLR,
            l.LIT_HE_N_CANT, l.LIT_HE_N_VLR, l.LIT_DF_D_CANT, l.LIT_DF_D_VLR, l.LIT_DF_N_CANT, l.LIT_DF_N_VLR,
            l.LIT_HE_F_D_CANT, l.LIT_HE_F_D_VLR, l.LIT_HE_F_N_CANT, l.LIT_HE_F_N_VLR
-      FROM fn_LiqTurnos() l
+      FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND fn_Todos($5, l.CAR_CID) AND l.LIT_DFECHA BETWEEN $6::date AND $7::date
      ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
@@ -313,7 +253,7 @@ RETURNS TABLE (EMP_CID text, NOMBRES text, LIT_DFECHA date, TUR_CID text, TUR_CN
 LANGUAGE sql AS $$
     SELECT l.EMP_CID, l.NOMBRES, l.LIT_DFECHA, l.TUR_CID, l.TUR_CNOMBRE, l.HOR_CID, l.HOR_TENTRADA, l.HOR_TSALIDA,
            l.LIT_NHORAS_TOTAL, l.LIT_NHORAS_HAB
-      FROM fn_LiqTurnos() l
+      FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
      ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
@@ -327,7 +267,7 @@ RETURNS TABLE (EMP_CID text, NOMBRES text, CAR_CNOMBRE text, LIT_DFECHA date, TU
 LANGUAGE sql AS $$
     SELECT l.EMP_CID, l.NOMBRES, l.CAR_CNOMBRE, l.LIT_DFECHA, l.TUR_CID, l.HOR_CID, l.LIT_NHORAS_HAB, l.LIT_NBASE_LIQ,
            l.LIT_NVLRHORAS_HAB
-      FROM fn_LiqTurnos() l
+      FROM V_LIQTURNOS l
      WHERE fn_Todos($1, l.EMP_CID) AND fn_Todos($2, l.SUC_CID) AND fn_Todos($3, l.CEN_CID) AND fn_Todos($4, l.CLA_CID)
        AND l.LIT_DFECHA BETWEEN $5::date AND $6::date
      ORDER BY l.EMP_CID, l.LIT_DFECHA, l.TUR_CID
@@ -341,7 +281,7 @@ RETURNS TABLE (LIT_DFECHA date, TID_CCODIGO text, EMP_CNUM_DOC text, NOMBRE text
 LANGUAGE sql AS $$
     SELECT l.LIT_DFECHA, t.TID_CCODIGO, e.EMP_CNUM_DOC, l.NOMBRES, l.CAR_CNOMBRE, s.SUC_CNOMBRE, l.HOR_TENTRADA,
            l.HOR_TSALIDA
-      FROM fn_LiqTurnos() l
+      FROM V_LIQTURNOS l
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = l.EMP_CID
       LEFT JOIN GEN_TIPOIDENTIFICACION t ON t.TID_NID = e.TID_NID
       LEFT JOIN NOM_SUCURSAL s ON s.SUC_CID = e.SUC_CID

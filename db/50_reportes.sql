@@ -4,11 +4,9 @@ CREATE FUNCTION sp_Rep_Marcaciones(EMP_CID text DEFAULT NULL, SUC_CID text DEFAU
 RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
     MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
 LANGUAGE sql AS $$
-    SELECT m.EMP_CID, e.EMP_CNOMBRES, m.MAR_DFECHA, fn_NombreTipo(m.MAR_NTIPO), fn_NombreTipo(m.MAR_NTIPO_NVO),
-           fn_NombreTipo(m.MAR_NTIPO_AUD), s.MAS_CDESCRIPCION, m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION,
-           m.IdDispositivo, m.NombreDispositivo
-      FROM NOM_MARCACION m
-      JOIN NOM_ESTADOMARCACION s ON s.MAS_NID = m.MAS_NID
+    SELECT m.EMP_CID, m.NOMBRES, m.MAR_DFECHA, m.TipoStr, m.TipoNvoStr, m.TipoAudStr, m.MAS_CDESCRIPCION,
+           m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION, m.IdDispositivo, m.NombreDispositivo
+      FROM V_MARCACIONES m
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
      WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
        AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date
@@ -21,11 +19,9 @@ CREATE FUNCTION sp_Rep_Mar_NoValidas(EMP_CID text DEFAULT NULL, SUC_CID text DEF
 RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
     MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
 LANGUAGE sql AS $$
-    SELECT m.EMP_CID, e.EMP_CNOMBRES, m.MAR_DFECHA, fn_NombreTipo(m.MAR_NTIPO), fn_NombreTipo(m.MAR_NTIPO_NVO),
-           fn_NombreTipo(m.MAR_NTIPO_AUD), s.MAS_CDESCRIPCION, m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION,
-           m.IdDispositivo, m.NombreDispositivo
-      FROM NOM_MARCACION m
-      JOIN NOM_ESTADOMARCACION s ON s.MAS_NID = m.MAS_NID
+    SELECT m.EMP_CID, m.NOMBRES, m.MAR_DFECHA, m.TipoStr, m.TipoNvoStr, m.TipoAudStr, m.MAS_CDESCRIPCION,
+           m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION, m.IdDispositivo, m.NombreDispositivo
+      FROM V_MARCACIONES m
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
      WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
        AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date

@@ -26,9 +26,11 @@ SELECT 'CREATE DATABASE $DB OWNER $ROLE'
 ALTER DATABASE $DB SET datestyle = 'ISO, MDY';
 SQL
 
-export PGPASSWORD=$PASS
-# Functions are dropped and created again, so that a changed signature loads over an older one.
+export PGPASSWORD=$PASS PGOPTIONS="--client-min-messages=warning"
+# Views and functions are dropped and created again, so that a changed signature loads over an older one.
 psql -h 127.0.0.1 -U $ROLE -d "$DB" -v ON_ERROR_STOP=1 -q -c "
+DO \$\$ DECLARE v text; BEGIN
+  FOR v IN SELECT viewname FROM pg_views WHERE schemaname = 'public' LOOP EXECUTE 'DROP VIEW IF EXISTS ' || v || ' CASCADE'; END LOOP; END \$\$;
 DO \$\$ DECLARE f regprocedure; BEGIN
   FOR f IN SELECT p.oid FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
            WHERE n.nspname = 'public' AND p.proowner = (SELECT oid FROM pg_roles WHERE rolname = current_user)
