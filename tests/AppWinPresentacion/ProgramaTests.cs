@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -7,8 +8,11 @@ using System.Windows.Forms;
 using AppWinPresentacion.CtrlUsuario;
 using AppWinPresentacion.Formularios.Nomina;
 using AppWinPresentacion.Formularios.Seguridad;
+using LogNegocio.DA;
 using LogNegocio.DA.Nomina;
+using LogNegocio.DA.Seguridad;
 using LogNegocio.VO.Nomina;
+using LogNegocio.VO.Seguridad;
 using Xunit;
 
 namespace Tests.Programa
@@ -112,6 +116,22 @@ namespace Tests.Programa
         }
 
         [Fact]
+        public void Busqueda_sin_filas_conserva_el_filtro_y_actualizar_da_su_mensaje()
+        {
+            var caja = Ui.Control<UCBusqueda>(ventana, "ucbEmpleado");
+            caja.Set_Id("");
+            Ui.ConDialogos(() => Ui.Clic(caja, "btnBuscar"), lista =>
+            {
+                Ui.Control<TextBox>(lista, "txtFiltro").Text = "zzzz";
+                Ui.Clic(lista, "btnAceptar");
+                return true;
+            });
+            var mensajes = new List<string>();
+            Ui.ConDialogos(() => Ui.Clic(ventana, "btnActualizar"), Ui.Mensaje(mensajes));
+            Assert.Equal(new[] { "Se debe Seleccionar un Empleado... !" }, mensajes);
+        }
+
+        [Fact]
         public void Cambiar_tipo_de_la_marcacion_elegida_y_crear_una_manual()
         {
             Actualizar();
@@ -131,7 +151,7 @@ namespace Tests.Programa
             Ui.ConDialogos(() => Ui.Clic(ventana, "lnkCrearMarcacion"), popup =>
             {
                 Ui.Control<UCBusqueda>(popup, "ucbEmpleado").Set_Id("9501");
-                Ui.Control<DateTimePicker>(popup, "dtpFecha").Value = Lunes.AddHours(12);
+                Ui.Control<DateTimePicker>(popup, "dtpFecha").Value = Lunes.AddHours(12).AddSeconds(25);
                 Ui.Control<ComboBox>(popup, "cmbTipo").SelectedItem = VOMarcacion.eTipo.SalidaAlimentacion;
                 Ui.Clic(popup, "btnAceptar");
                 return true;
@@ -152,20 +172,21 @@ namespace Tests.Programa
         }
 
         [Fact]
-        public void Popup_de_liquidacion_liquida_el_periodo_y_termina()
+        public void Liquidar_turnos_con_licencia_cuyas_claves_no_se_descifran_se_rechaza()
         {
-            VOLiqTurnos.Borrar_LiqTurnos("9501", "0", "0", "0", Lunes, Lunes.AddDays(1));
-            string mensaje = null;
-            Ui.ConDialogos(() => new frmPoppupProcesando(Lunes, Lunes.AddDays(1), "9501", "0", "0", "0").ShowDialog(), popup =>
+            Assert.Equal("OK", DALicPC.ActualizarLicenciaEmpresa(new VOEmpresa { Nombre = "Prueba", Nit = "1", DigVer = "0", Codkey1 = "0", Codkey2 = "0" }));
+            var mensajes = new List<string>();
+            try { Ui.ConDialogos(() => Ui.Clic(ventana, "lnkLiqTurnos"), Ui.Mensaje(mensajes)); }
+            finally
             {
-                mensaje = Ui.Control<Label>(popup, "lblMsg1").Text;
-                if (mensaje != "PROCESO TERMINADO ...") return false;
-                Ui.Clic(popup, "btnOk");
-                return true;
-            });
-            Assert.Equal("PROCESO TERMINADO ...", mensaje);
-            Actualizar();
-            Assert.Equal(new[] { Lunes, Lunes.AddDays(1) }, ((List<VOLiqTurnos>)Grilla("dgvLiquidacion").DataSource).Select(d => d.Fec_Dia));
+                using (var con = new SqlConnection(Connect.getConexion()))
+                {
+                    con.Open();
+                    new SqlCommand("DELETE GEN_EMPRESA", con).ExecuteNonQuery();
+                }
+            }
+            Assert.StartsWith("POR FAVOR REPORTAR ESTE MENSAJE", mensajes.Single());
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmPoppupProcesando);
         }
 
         [Fact]

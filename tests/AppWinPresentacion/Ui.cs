@@ -63,13 +63,15 @@ namespace Tests.Programa
         }
 
         /// <summary>
-        /// A dialog handler that reads a message box's text into mensajes and closes it.
+        /// A dialog handler that reads a message box's text (another window's type name) into
+        /// mensajes and closes it.
         /// </summary>
         public static Func<Form, bool> Mensaje(List<string> mensajes)
         {
             return caja =>
             {
-                mensajes.Add((string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja));
+                FieldInfo texto = caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                mensajes.Add(texto == null ? caja.GetType().Name : (string)texto.GetValue(caja));
                 caja.Close();
                 return true;
             };

@@ -103,15 +103,23 @@ namespace Tests.Negocio
             emp.FechaFinal = new DateTime(2031, 6, 30);
             emp.Confianza = true;
             emp.Privilegio = 3;
+            emp.FechaNacimiento = new DateTime(1990, 4, 15);
             Assert.Equal("OK", da.Actualizar(emp));
             var leido = (VOEmpleado)da.TraeDato("9103");
-            Assert.Equal(new object[] { "Ana Pérez", "99103", 1, 2400000m, 1, "S1", true, 3, new DateTime(2031, 6, 30) },
-                new object[] { leido.Descripcion, leido.Identificacion, leido.TipoIdentificacionId, leido.Sueldo, leido.EstadoId, leido.SucursalId, leido.Confianza, leido.Privilegio, leido.FechaFinal });
+            Assert.Equal(new object[] { "Ana Pérez", "99103", 1, 2400000m, 1, "S1", true, 3, new DateTime(2031, 6, 30), new DateTime(1990, 4, 15) },
+                new object[] { leido.Descripcion, leido.Identificacion, leido.TipoIdentificacionId, leido.Sueldo, leido.EstadoId, leido.SucursalId, leido.Confianza, leido.Privilegio, leido.FechaFinal, leido.FechaNacimiento });
             Assert.True(DAEmpleado.Existe_en_BD("9103"));
             Assert.Equal(new[] { "9103" }, da.TraeListaDatos("Descripcion", "ana pé").Select(e => e.Codigo));
             Assert.Equal("OK", da.Eliminar("9103"));
             Assert.Null(da.Buscar("9103"));
             Assert.False(DAEmpleado.Existe_en_BD("9103"));
+        }
+
+        [Fact]
+        public void Todos_los_empleados_se_listan()
+        {
+            Datos.Empleado("9108");
+            Assert.Contains(new DAEmpleado().GetALL(), e => e.Codigo == "9108" && e.Descripcion == "Empleado 9108");
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace AppWinPresentacion.CtrlUsuario
             if (OrigenDatosUC == null) return;
             using (frmBusqueda forma = new frmBusqueda(OrigenDatosUC))
             {
-                if (forma.ShowDialog(this) == DialogResult.OK) Set_Id(forma.Codigo);
+                if (forma.ShowDialog(this) == DialogResult.OK && forma.Codigo != null) Set_Id(forma.Codigo);
             }
         }
     }

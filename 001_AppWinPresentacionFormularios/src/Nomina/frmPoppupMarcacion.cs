@@ -69,7 +69,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             }
             else
             {
-                VOMarcacion nueva = new VOMarcacion { EmpleadoId = ucbEmpleado.Codigo, Fec_Marcacion = dtpFecha.Value, TipoId = tipo, Manual = true };
+                VOMarcacion nueva = new VOMarcacion { EmpleadoId = ucbEmpleado.Codigo, Fec_Marcacion = dtpFecha.Value.AddTicks(-(dtpFecha.Value.Ticks % TimeSpan.TicksPerMinute)), TipoId = tipo, Manual = true };
                 nueva.Limpiar_Validacion();
                 string resultado = nueva.Crear();
                 if (resultado != "OK")

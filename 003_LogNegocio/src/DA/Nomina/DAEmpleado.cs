@@ -196,10 +196,6 @@ namespace LogNegocio.DA.Nomina
             return vGrupo;
         }
 
-        /// <summary>
-        /// The using block is empty, so this always returns an empty list and never queries the
-        /// database.
-        /// </summary>
         public List<VOEntidadBasica> GetALL()
         {
             try
@@ -207,6 +203,11 @@ namespace LogNegocio.DA.Nomina
                 List<VOEntidadBasica> lstEmpleado = new List<VOEntidadBasica>();
                 using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
                 {
+                    cn.Open();
+                    SqlCommand cm = new SqlCommand("spGet_AllEmpleados", cn);
+                    cm.CommandType = CommandType.StoredProcedure;
+                    SqlDataReader reader = cm.ExecuteReader();
+                    while (reader.Read()) lstEmpleado.Add(read_From_DataReader(reader));
                 }
                 return lstEmpleado;
             }
@@ -336,9 +337,7 @@ namespace LogNegocio.DA.Nomina
 
             vEmpleado.Privilegio = 0;
             if (reader["EMP_NPRIVILEGE"] != DBNull.Value) vEmpleado.Privilegio = Convert.ToInt32(reader["EMP_NPRIVILEGE"]);
-            // FechaCreacion is written into FechaNacimiento, so when both columns are non-null the
-            // creation date overwrites the birth date read above.
-            if (reader["FechaCreacion"] != DBNull.Value) vEmpleado.FechaNacimiento = Convert.ToDateTime(reader["FechaCreacion"]);
+            if (reader["FechaCreacion"] != DBNull.Value) vEmpleado.FechaCreacion = Convert.ToDateTime(reader["FechaCreacion"]);
 
             
 

@@ -60,8 +60,8 @@ namespace LogNegocio.DA.Seguridad
 
 
         /// <summary>
-        /// Fills the company licence from the row that ActualizarLicenciaEmpresa writes; with no
-        /// row the instance is left as it is.
+        /// Fills the company licence from the row that ActualizarLicenciaEmpresa writes, with both
+        /// keys decrypted; with no row the instance is left as it is.
         /// </summary>
         public static void Get_LicenciaEmpresa(VOEmpresa objEmpresa)
         {
@@ -76,8 +76,8 @@ namespace LogNegocio.DA.Seguridad
                     objEmpresa.Nombre = reader["NOMBRE"].ToString();
                     objEmpresa.Nit = reader["NIT"].ToString();
                     objEmpresa.DigVer = reader["DIGVER"].ToString();
-                    objEmpresa.Codkey1 = reader["CODKEY1"].ToString();
-                    objEmpresa.Codkey2 = reader["CODKEY2"].ToString();
+                    objEmpresa.Codkey1 = Encryptor.Decrypt(reader["CODKEY1"].ToString());
+                    objEmpresa.Codkey2 = Encryptor.Decrypt(reader["CODKEY2"].ToString());
                 }
             }
         }

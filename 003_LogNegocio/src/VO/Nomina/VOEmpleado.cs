@@ -24,6 +24,7 @@ namespace LogNegocio.VO.Nomina
         public string Clasificador1Id { get; set; }
         public string Cargo { get; set; }
         public DateTime? FechaNacimiento { get; set; }
+        public DateTime? FechaCreacion { get; set; }
         public byte[] ArrImagen { get; set; }
         public string Direccion { get; set; }
         public string Telefono { get; set; }
@@ -122,7 +123,7 @@ namespace LogNegocio.VO.Nomina
         }
 
         /// <summary>
-        /// Fills the day's row from its valid punches (DESIGN: settlement rules 4 to 7).
+        /// Fills the day's row from its valid punches: times, hours, lateness, surcharges and overtime.
         /// </summary>
         private void Liquidar_Dia(VOLiqTurnos liq, VOHorario horario, List<VOMarcacion> validas)
         {
