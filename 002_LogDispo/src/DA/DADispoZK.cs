@@ -209,12 +209,12 @@ namespace LogDispo.DA
 
         public string get_cadCodigo()
         {
-            return "Código Dispositivo";
+            return "Código Horario";
         }
 
         public string get_cadDescripcion()
         {
-            return "Nombre Dispositivo";
+            return "Nombre Horario";
         }
 
         /// <summary>
