@@ -14,10 +14,8 @@ using NpgsqlTypes;
 
 namespace System.Data.SqlClient
 {
-    internal class SqlCommand : IDisposable
+    internal class SqlCommand
     {
-        public SqlCommand() : this(null, null) { }
-
         public SqlCommand(string cmdText, SqlConnection connection)
         {
             CommandText = cmdText;
@@ -99,11 +97,9 @@ namespace System.Data.SqlClient
             using (NpgsqlCommand cmd = ToNpgsql())
                 return cmd.ExecuteScalar();
         }
-
-        public void Dispose() { }
     }
 
-    internal class SqlDataReader : IDisposable
+    internal class SqlDataReader
     {
         private readonly NpgsqlDataReader reader;
 
@@ -118,8 +114,6 @@ namespace System.Data.SqlClient
         public object this[string name] { get { return reader[name]; } }
 
         public bool Read() { return reader.Read(); }
-        public void Close() { reader.Close(); }
-        public void Dispose() { reader.Dispose(); }
     }
 
     internal class SqlDataAdapter

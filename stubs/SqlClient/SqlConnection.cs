@@ -63,7 +63,7 @@ namespace System.Data.SqlClient
         }
     }
 
-    public class SqlTransaction : IDisposable
+    public class SqlTransaction
     {
         internal readonly NpgsqlTransaction Npgsql;
 
@@ -74,6 +74,5 @@ namespace System.Data.SqlClient
 
         public void Commit() { Npgsql.Commit(); }
         public void Rollback() { Npgsql.Rollback(); }
-        public void Dispose() { Npgsql.Dispose(); }
     }
 }
