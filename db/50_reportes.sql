@@ -1,32 +1,29 @@
--- DARepMarcaciones
+-- The columns of the punch reports.
+DROP TYPE IF EXISTS T_REP_MARCACION CASCADE;
+CREATE TYPE T_REP_MARCACION AS (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text,
+    TipoAudStr text, MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer,
+    NombreDispositivo text);
+
+-- DARepMarcaciones: the punches of the filter; with SOLO_NO_VALIDAS, only those whose state is not valid (1).
 CREATE FUNCTION sp_Rep_Marcaciones(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
-    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
-RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
-    MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql AS $$
+    CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL,
+    SOLO_NO_VALIDAS boolean DEFAULT false)
+RETURNS SETOF T_REP_MARCACION LANGUAGE sql AS $$
     SELECT m.EMP_CID, m.NOMBRES, m.MAR_DFECHA, m.TipoStr, m.TipoNvoStr, m.TipoAudStr, m.MAS_CDESCRIPCION,
            m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION, m.IdDispositivo, m.NombreDispositivo
       FROM V_MARCACIONES m
       LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
      WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
        AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date
+       AND NOT ($7 AND m.MAS_NID = 1)
      ORDER BY m.EMP_CID, m.MAR_DFECHA
 $$;
 
 -- DARepMarcaciones
 CREATE FUNCTION sp_Rep_Mar_NoValidas(EMP_CID text DEFAULT NULL, SUC_CID text DEFAULT NULL, CEN_CID text DEFAULT NULL,
     CLA_CID text DEFAULT NULL, LIT_DFECHA_INI timestamp DEFAULT NULL, LIT_DFECHA_FIN timestamp DEFAULT NULL)
-RETURNS TABLE (EMP_CID text, NOMBRES text, MAR_DFECHA timestamp, TipoStr text, TipoNvoStr text, TipoAudStr text,
-    MAS_CDESCRIPCION text, MAR_MANUAL boolean, MSG_VALIDACION text, IdDispositivo integer, NombreDispositivo text)
-LANGUAGE sql AS $$
-    SELECT m.EMP_CID, m.NOMBRES, m.MAR_DFECHA, m.TipoStr, m.TipoNvoStr, m.TipoAudStr, m.MAS_CDESCRIPCION,
-           m.MAR_BMANUAL, m.MAR_CMSG_VALIDACION, m.IdDispositivo, m.NombreDispositivo
-      FROM V_MARCACIONES m
-      LEFT JOIN NOM_EMPLEADO e ON e.EMP_CID = m.EMP_CID
-     WHERE fn_Todos($1, m.EMP_CID) AND fn_Todos($2, e.SUC_CID) AND fn_Todos($3, e.CEN_CID) AND fn_Todos($4, e.CLA_CID)
-       AND m.MAR_DFECHA::date BETWEEN $5::date AND $6::date
-       AND m.MAS_NID <> 1
-     ORDER BY m.EMP_CID, m.MAR_DFECHA
+RETURNS SETOF T_REP_MARCACION LANGUAGE sql AS $$
+    SELECT * FROM sp_Rep_Marcaciones($1, $2, $3, $4, $5, $6, true)
 $$;
 
 -- DARepListaEmpleados
