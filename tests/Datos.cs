@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using LogNegocio.DA.Generales;
-using LogNegocio.VO.Generales;
+using System.Windows.Forms;
+using AppWinPresentacion.Formularios.Nomina;
 using LogNegocio.DA.Nomina;
 using LogNegocio.VO.Nomina;
 using Xunit;
@@ -63,33 +62,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// Settles the period for one employee filter as the settlement popup prepares it, and
-        /// returns the settled days read back. The employees can be changed before they are settled.
+        /// Settles the period for one employee filter through the settlement popup, as the main
+        /// window opens it, and returns the settled days read back.
         /// </summary>
-        public static List<VOLiqTurnos> Liquidar(string empleado, DateTime desde, DateTime hasta, Action<VOEmpleado> cambio = null)
+        public static List<VOLiqTurnos> Liquidar(string empleado, DateTime desde, DateTime hasta)
         {
-            VOLiqTurnos.Borrar_LiqTurnos(empleado, "0", "0", "0", desde, hasta);
-            var gen = new DAGenerales();
-            Func<string, string> valor = c => ((VOGenerales)gen.Buscar(c)).Valor;
-            var horarios = DAHorario.Get_Horarios();
-            var turnos = DATurno.GetAll_Turnos();
-            foreach (var t in turnos) t.Llenar_arrTurnosDia();
-            var marcaciones = DAMarcaciones.Get_Marcaciones_Top(0, empleado, "0", "0", "0", desde.AddMinutes(1), hasta.AddHours(23).AddMinutes(59));
-            foreach (var emp in DAEmpleado.TraeLista_Empleados(empleado, "0", "0", "0", desde, hasta))
+            Programa.Ui.ConDialogos(() => new frmPoppupProcesando(desde, hasta, empleado, "0", "0", "0").ShowDialog(), popup =>
             {
-                emp.ListaMarcaciones = marcaciones.Where(m => m.EmpleadoId == emp.Codigo).ToList();
-                emp.porRN = Convert.ToDecimal(valor("B010")); emp.porExt_D = Convert.ToDecimal(valor("B011"));
-                emp.porExt_N = Convert.ToDecimal(valor("B012")); emp.porDF_D = Convert.ToDecimal(valor("B013"));
-                emp.porDF_N = Convert.ToDecimal(valor("B014")); emp.porExt_DF_D = Convert.ToDecimal(valor("B015"));
-                emp.porExt_DF_N = Convert.ToDecimal(valor("B016"));
-                emp.VG_PagaHE_sinTurno_Programado = valor("B101") != "0";
-                emp.VG_PagaHE_DespuesDeXmin = Convert.ToInt32(valor("B102"));
-                emp.VG_Redondeo = Convert.ToInt32(valor("B103"));
-                emp.arrDicc_Horarios = horarios;
-                emp.ListaAllTurnos = turnos;
-                if (cambio != null) cambio(emp);
-                emp.Liquidar_Turnos(desde, hasta);
-            }
+                if (Programa.Ui.Control<Label>(popup, "lblMsg1").Text != "PROCESO TERMINADO ...") return false;
+                Programa.Ui.Clic(popup, "btnOk");
+                return true;
+            });
             return DALiqTurnos.Get_LiqTurnos_Top(0, empleado, "0", "0", "0", desde, hasta.AddHours(23).AddMinutes(59));
         }
 

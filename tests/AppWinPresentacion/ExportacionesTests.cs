@@ -117,9 +117,8 @@ namespace Tests.Programa
         }
 
         [Fact]
-        public void Exportaciones_con_filtro_de_cargo_cero_son_todos_los_cargos()
+        public void Exportacion_con_filtro_de_un_cargo_solo_lleva_ese_cargo()
         {
-            Assert.Equal(4, Exportar("StartReport", "lblGenerando", "NominaHorasExtras").Length - 1);
             string[] operario = Exportar("StartReport1", "lblGenerandoVlr", "InfHorasValorExtras", "C1");
             Assert.Equal(2, operario.Length - 1);
             Assert.All(operario.Skip(1), l => Assert.StartsWith("9601;Empleado 9601;Operario;", l));

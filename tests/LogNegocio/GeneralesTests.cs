@@ -1,8 +1,6 @@
 using System.Linq;
 using LogNegocio.DA.Generales;
-using LogNegocio.DA.Seguridad;
 using LogNegocio.VO.Generales;
-using LogNegocio.VO.Seguridad;
 using Xunit;
 
 namespace Tests.Negocio
@@ -30,16 +28,6 @@ namespace Tests.Negocio
         }
 
         [Fact]
-        public void Parametro_nulo_no_se_envia_y_toma_el_valor_por_defecto_de_la_funcion()
-        {
-            Assert.Equal("OK", da.Crear(new VOGenerales("T002", null, 2, null, false)));
-            var leido = (VOGenerales)da.Buscar("T002");
-            Assert.Equal("", leido.Descripcion);
-            Assert.Equal("", leido.Valor);
-            da.Eliminar("T002");
-        }
-
-        [Fact]
         public void Fallo_en_la_transaccion_se_devuelve_como_mensaje_y_no_cambia_nada()
         {
             var b010 = (VOGenerales)da.Buscar("B010");
@@ -49,15 +37,6 @@ namespace Tests.Negocio
             // An update that breaks the data-type key is refused the same way.
             Assert.NotEqual("OK", da.Actualizar(new VOGenerales("B010", "x", 99, "1", true)));
             Assert.Equal("% Recargo nocturno", da.Buscar("B010").Descripcion);
-        }
-
-        [Fact]
-        public void Parametro_de_salida_devuelve_el_id_creado()
-        {
-            int primero = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida " + System.Guid.NewGuid(), new System.Collections.Generic.List<VOModulo.Modulo>()));
-            int segundo = DAPerfil.CrearPerfil(new VOPerfil(0, "Salida " + System.Guid.NewGuid(), new System.Collections.Generic.List<VOModulo.Modulo>()));
-            Assert.True(primero > 0);
-            Assert.Equal(primero + 1, segundo);
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LogNegocio.DA.Generales;
 using LogNegocio.DA.Nomina;
+using LogNegocio.VO.Generales;
 using LogNegocio.VO.Nomina;
 using Xunit;
 
@@ -208,8 +210,11 @@ namespace Tests.Negocio
             var sinPago = Datos.Liquidar("9312", Lunes, Lunes).Single();
             Assert.Equal(new object[] { "0", "0", 4m, 0m }, new object[] { sinPago.TurnoId, sinPago.HorarioId, sinPago.Tiempo_total, sinPago.HorasHabilesTra });
             Assert.Equal(new decimal[7], Cantidades(sinPago));
-            var conPago = Datos.Liquidar("9312", Lunes, Lunes, e => e.VG_PagaHE_sinTurno_Programado = true).Single();
-            Assert.Equal(new[] { 0, 4m, 0, 0, 0, 0, 0 }, Cantidades(conPago));
+            var da = new DAGenerales();
+            var b101 = (VOGenerales)da.Buscar("B101");
+            Assert.Equal("OK", da.Actualizar(new VOGenerales("B101", b101.Descripcion, b101.TipoDato, "1", b101.DelSistema)));
+            try { Assert.Equal(new[] { 0, 4m, 0, 0, 0, 0, 0 }, Cantidades(Datos.Liquidar("9312", Lunes, Lunes).Single())); }
+            finally { da.Actualizar(b101); }
         }
     }
 }

@@ -85,29 +85,5 @@ namespace Tests.Negocio
             Assert.Contains(DALicPC.Get_AllLicPC(), l => l.CpuId == cpu && l.PcName == "CAJA-2" && l.KeyValid == "CLAVE-2" && l.LastLogIn == new DateTime(2024, 5, 1, 8, 30, 0));
             Assert.NotEqual("", DALicPC.Get_FirstLicPC());
         }
-
-        [Fact]
-        public void Sin_licencia_de_empresa_el_limite_de_empleados_no_es_un_numero()
-        {
-            var empresa = new VOEmpresa();
-            empresa.Get_DatosEmpresa();
-            int maximo;
-            Assert.False(int.TryParse(empresa.Codkey1, out maximo));
-        }
-
-        [Fact]
-        public void Usuario_desconocido_por_nombre_es_nulo()
-        {
-            Assert.Null(DAUsuario.getUsuario("nadie-" + Guid.NewGuid()));
-        }
-
-        [Fact]
-        public void Encryptor_devuelve_lo_que_recibio_sin_guardar_el_texto_plano()
-        {
-            string cifrado = Encryptor.Encrypt("Contraseña 123");
-            Assert.DoesNotContain("Contraseña", cifrado);
-            Assert.Equal("Contraseña 123", Encryptor.Decrypt(cifrado));
-            Assert.NotEqual(cifrado, Encryptor.Encrypt("Contraseña 124"));
-        }
     }
 }

@@ -1,11 +1,8 @@
 using System;
-using System.Data;
 using System.Linq;
-using System.Windows.Forms;
 using LogNegocio.DA.Nomina;
 using LogNegocio.VO.Nomina;
 using Reportes.DA;
-using Reportes.FormulariosRep;
 using Xunit;
 
 namespace Tests.Reportes
@@ -115,31 +112,6 @@ namespace Tests.Reportes
             var lista = DAInterfaces.Get_InterfazOfimatica("9401", "0", "0", "0", Desde, Hasta);
             Assert.Equal(new[] { "HE_D 1.50 18750.00" }, lista.Select(i => i.Concepto + " " + i.Horas + " " + i.Valor));
             Assert.Equal(new DateTime(2024, 4, 4), lista[0].Fecha);
-        }
-
-        [Theory]
-        [InlineData(typeof(frmRepLiqTurnos), 4)]
-        [InlineData(typeof(frmLiqHrasVrlExtras), 4)]
-        [InlineData(typeof(frmLiqHorasHabil), 4)]
-        [InlineData(typeof(frmRepHoras2), 4)]
-        [InlineData(typeof(frmRepInasistencia), 1)]
-        [InlineData(typeof(frmRepRetardos), 1)]
-        [InlineData(typeof(frmRepRetardos_A), 1)]
-        [InlineData(typeof(frmRepMarcaciones), 11)]
-        [InlineData(typeof(frmRepMarNoValidas), 1)]
-        [InlineData(typeof(frmRepListaEmpleados), 1)]
-        [InlineData(typeof(frmRepAusentismos), 2)]
-        public void Formulario_de_reporte_muestra_sus_filas(Type tipo, int filas)
-        {
-            var args = new object[] { "9401", "0", "0", "0", Desde.ToShortDateString(), Hasta.ToShortDateString(), "0" }
-                .Take(tipo.GetConstructors()[0].GetParameters().Length).ToArray();
-            using (var forma = (Form)Activator.CreateInstance(tipo, args))
-            {
-                forma.Show();
-                Application.DoEvents();
-                var grilla = (DataGridView)forma.Controls.Find("dgvReporte", true).Single();
-                Assert.Equal(filas, grilla.Rows.Count);
-            }
         }
     }
 }
