@@ -22,6 +22,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// Runs the action with BDConexion pointing at a database that does not exist, as when the
+        /// server cannot be reached.
+        /// </summary>
+        public static void SinBaseDeDatos(Action accion)
+        {
+            var cadena = System.Configuration.ConfigurationManager.ConnectionStrings["BDConexion"];
+            var soloLectura = typeof(System.Configuration.ConfigurationElement).GetField("readOnly",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            soloLectura.SetValue(cadena, false);
+            string original = cadena.ConnectionString;
+            cadena.ConnectionString = original.Replace("liqturnos_pruebas", "noexiste");
+            try { accion(); }
+            finally { cadena.ConnectionString = original; }
+        }
+
+        /// <summary>
         /// A schedule from entry to exit with its punch windows an hour around each; the other
         /// settings as given.
         /// </summary>

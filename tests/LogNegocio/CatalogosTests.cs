@@ -54,6 +54,22 @@ namespace Tests.Negocio
         }
 
         [Fact]
+        public void Sin_base_de_datos_crear_cambiar_y_eliminar_devuelven_el_error()
+        {
+            var catalogos = new Dictionary<IDataCRUDgral, VOEntidadBasica>
+            {
+                { new DACargo(), new VOCargo("X1", "X") }, { new DACenCosto(), new VOCenCosto("X1", "X") },
+                { new DAClasificador(), new VOClasificador("X1", "X") }, { new DASucursal(), new VOSucursal("X1", "X") },
+                { new DAEmpleado(), new VOEmpleado { Codigo = "X1" } }, { new DATurno(), new VOTurno("X1", "X", 1, 1, DateTime.Today) }
+            };
+            Datos.SinBaseDeDatos(() =>
+            {
+                foreach (var c in catalogos)
+                    Assert.All(new[] { c.Key.Crear(c.Value), c.Key.Actualizar(c.Value), c.Key.Eliminar("X1") }, m => Assert.Contains("noexiste", m));
+            });
+        }
+
+        [Fact]
         public void Cargo_en_uso_no_se_elimina()
         {
             Datos.Catalogo(new DACargo(), new VOCargo("U1", "En uso"));
@@ -78,6 +94,18 @@ namespace Tests.Negocio
             Assert.Equal("OK", da.Eliminar(fecha.ToShortDateString()));
             Assert.Null(da.Buscar(fecha.ToShortDateString()));
             Assert.False(VOLiqTurnos.DiaFestivo(fecha));
+
+            // Day first in the program's culture, month first in the database.
+            var abril = new DateTime(2030, 4, 3);
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
+            try
+            {
+                Assert.Equal("OK", da.Crear(new VOFestivos(abril, "Abril")));
+                Assert.Equal("OK", da.Eliminar(abril.ToShortDateString()));
+                Assert.Null(da.Buscar(abril.ToShortDateString()));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
         }
 
         [Fact]

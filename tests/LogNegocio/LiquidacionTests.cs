@@ -138,6 +138,27 @@ namespace Tests.Negocio
         }
 
         [Fact]
+        public void Comida_que_cruza_la_medianoche_se_toma_de_sus_marcaciones()
+        {
+            Datos.Horario("NA", "22:00", "06:00", alimento: true, alimentoIni: "23:30", alimentoFin: "00:30", tiempoA: 60);
+            Empleado("9313", "NA");
+            Datos.Marcar("9313", "2024-03-04 21:55", E);
+            Datos.Marcar("9313", "2024-03-04 23:30", S);
+            Datos.Marcar("9313", "2024-03-05 00:15", E);
+            Datos.Marcar("9313", "2024-03-05 06:00", S);
+            var dia = Datos.Liquidar("9313", Lunes, Lunes.AddDays(1))[0];
+            Assert.Equal(new object[] { Lunes.AddHours(23).AddMinutes(30), Lunes.AddDays(1).AddMinutes(15), 0.75m, 7.33m },
+                new object[] { dia.Liq_Salida_TA, dia.Liq_Entrada_TA, dia.Tiempo_total_TA, dia.Tiempo_total });
+
+            // A punch outside the entry, exit and meal windows is left as it was read.
+            var horario = VOHorario.Buscar("NA");
+            horario.Asigna_FechaHoraIniFin_xFecha(Lunes);
+            var suelta = new VOMarcacion { HorarioId = "NA", Fec_Marcacion = Lunes.AddHours(27), EstadoId = (int)VOMarcacion.eEstado.Leida };
+            suelta.Asigna_TipoMAR_Ent_Sal(horario);
+            Assert.Equal((int)VOMarcacion.eEstado.Leida, suelta.EstadoId);
+        }
+
+        [Fact]
         public void Horas_extra_despues_de_la_salida_desde_el_minimo_por_banda_y_no_para_confianza()
         {
             Datos.Horario("DX", "07:00", "15:00", heDespues: true, heDespuesHoras: "00:00", ventana: 180);

@@ -49,9 +49,8 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                // tx is null when Open or BeginTransaction failed, so Rollback then throws a
-                // NullReferenceException that escapes the method.
-                tx.Rollback();
+                // tx is null when Open or BeginTransaction failed; then there is nothing to roll back.
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally
@@ -86,7 +85,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally
@@ -124,7 +123,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally

@@ -51,7 +51,7 @@ namespace LogNegocio.DA.Nomina
             {
                 // Rollback comes before returning the message, so the caller never sees a
                 // half-applied insert.
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -95,7 +95,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -136,7 +136,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally

@@ -51,7 +51,7 @@ namespace LogNegocio.DA.Nomina
             {
                 // The rollback undoes the procedure's partial work before the error text is handed
                 // back.
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -94,7 +94,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -136,7 +136,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally

@@ -67,10 +67,9 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                // If Open or BeginTransaction itself failed, tx is still null here and Rollback
-                // throws a NullReferenceException that escapes the method instead of returning the
-                // message.
-                tx.Rollback();
+                // If Open or BeginTransaction itself failed, tx is still null here and there is
+                // nothing to roll back.
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally
@@ -128,7 +127,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally
@@ -165,7 +164,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception e)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return e.Message.ToString();
             }
             finally

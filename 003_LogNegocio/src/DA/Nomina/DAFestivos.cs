@@ -105,9 +105,9 @@ namespace LogNegocio.DA.Nomina
                 SqlCommand cmm = new SqlCommand("spEliminar_Festivos", con); //nombre del SP
                 cmm.CommandType = CommandType.StoredProcedure;
 
-                // The key goes to the procedure as a string, so SQL Server converts it to a date
-                // using its own language and date-format settings.
-                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", idEntidadBasica));
+                // The key is read as a date in the current culture, as Buscar reads it, so both
+                // reach the same holiday.
+                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", Convert.ToDateTime(idEntidadBasica)));
 
                 cmm.Transaction = myTransaction;
                 cmm.ExecuteNonQuery();

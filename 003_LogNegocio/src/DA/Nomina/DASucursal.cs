@@ -50,7 +50,7 @@ namespace LogNegocio.DA.Nomina
             catch (Exception ex)
             {
                 // Rolls back before returning the error text, so no partial write remains.
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -93,7 +93,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally
@@ -135,7 +135,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                tx.Rollback();
+                if (tx != null) tx.Rollback();
                 return ex.Message.ToString();
             }
             finally

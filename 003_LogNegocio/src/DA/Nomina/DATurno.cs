@@ -62,10 +62,9 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                // DBTran is still null if Open or BeginTransaction threw, so this call would then
-                // raise a NullReferenceException from inside the catch instead of returning the
-                // message.
-                DBTran.Rollback();
+                // DBTran is still null if Open or BeginTransaction threw; then there is nothing to
+                // roll back.
+                if (DBTran != null) DBTran.Rollback();
                 return (ex.Message.ToString());
             }
             finally
@@ -147,7 +146,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                DBTran.Rollback();
+                if (DBTran != null) DBTran.Rollback();
                 return (ex.Message.ToString());
             }
             finally
@@ -183,7 +182,7 @@ namespace LogNegocio.DA.Nomina
             }
             catch (Exception ex)
             {
-                DBTran.Rollback();
+                if (DBTran != null) DBTran.Rollback();
                 return (ex.Message.ToString());
             }
             finally

@@ -263,14 +263,18 @@ namespace LogNegocio.VO.Nomina
                         FecHoraVentana_Sal_TA       = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Tiempo_Alimenta_Ini);
                         FecHoraVentana_Ent_TA       = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Tiempo_Alimenta_Fin);
 
-                        // The meal window moves to the next day only when it starts before the
+                        // The meal window moves to the next day when it starts before the
                         // entry window opens. Example: entry window from 21:30 and meal
-                        // 01:00–01:30 become next-day times. Both ends move together.
+                        // 01:00–01:30 become next-day times. Both ends move together. Otherwise
+                        // only its end moves, when the window itself crosses midnight, as in
+                        // 23:30–00:30.
                         if (FecHoraVentana_Sal_TA < FecHoraVentana_Ent_ini)
                             {
                             FecHoraVentana_Sal_TA   = FecHoraVentana_Sal_TA.AddDays(1);
                             FecHoraVentana_Ent_TA   = FecHoraVentana_Ent_TA.AddDays(1);
                             }
+                        else if (FecHoraVentana_Sal_TA > FecHoraVentana_Ent_TA)
+                            FecHoraVentana_Ent_TA   = FecHoraVentana_Ent_TA.AddDays(1);
                         }
 
                     xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Hora_Salida);

@@ -186,8 +186,10 @@ namespace LogNegocio.VO.Nomina
             if (pHorario.Maneja_tAlimentacion)
                 {
                 if (Fec_Marcacion >= pHorario.FecHoraVentana_Sal_TA && Fec_Marcacion <= pHorario.FecHoraVentana_Ent_TA)
+                    {
                     deTA = true;
-                EstadoId = eEstado.OK.GetHashCode();
+                    EstadoId = eEstado.OK.GetHashCode();
+                    }
                 }
             
             }
