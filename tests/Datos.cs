@@ -79,13 +79,14 @@ namespace Tests
 
         /// <summary>
         /// Settles the period for one employee filter through the settlement popup, as the main
-        /// window opens it, and returns the settled days read back.
+        /// window opens it, and returns the settled days read back; errores gets the error box's text.
         /// </summary>
-        public static List<VOLiqTurnos> Liquidar(string empleado, DateTime desde, DateTime hasta)
+        public static List<VOLiqTurnos> Liquidar(string empleado, DateTime desde, DateTime hasta, List<string> errores = null)
         {
             Programa.Ui.ConDialogos(() => new frmPoppupProcesando(desde, hasta, empleado, "0", "0", "0").ShowDialog(), popup =>
             {
                 if (Programa.Ui.Control<Label>(popup, "lblMsg1").Text != "PROCESO TERMINADO ...") return false;
+                if (errores != null) errores.Add(Programa.Ui.Control<TextBox>(popup, "txbError").Text);
                 Programa.Ui.Clic(popup, "btnOk");
                 return true;
             });

@@ -137,11 +137,24 @@ namespace Tests.Programa
             Ui.Control<UCBusqueda>(ventana, "ucbSucursal").Set_Id("S7");
             string ceros = new string('0', 31) + "72";
             Assert.Equal(new[] {
-                "0000000012345000008" + "0101002" + "0000250" + ceros,
+                "0000000012345000006" + "0101002" + "0000250" + ceros,
                 "0000000012345000004" + "0101002" + "0000150" + ceros,
                 "0000000012345000005" + "0101002" + "0000075" + ceros,
                 "0000000012345000007" + "0101002" + "0001000" + ceros,
                 "0000000012345000008" + "0101002" + "0000100" + ceros }, Exportar("StartReport_SIIGO", "lblGenSiigo", "PlanoSIIGO"));
+        }
+
+        [Fact]
+        public void Exportacion_sin_carpeta_de_informes_muestra_el_error_y_deja_el_boton_listo()
+        {
+            Directory.Delete(informes, true);
+            var mensajes = new List<string>();
+            var boton = Ui.Control<Button>(ventana, "BtnInfNomHE_Excel");
+            Ui.ConDialogos(() => { Ui.Clic(ventana, "BtnInfNomHE_Excel"); Ui.Esperar(() => boton.Enabled); },
+                filtro => { Ui.Clic(filtro, "btnAceptar"); return true; }, Ui.Mensaje(mensajes));
+            Assert.StartsWith("POR FAVOR REPORTAR ESTE MENSAJE", mensajes.Single());
+            Assert.Contains("Informes", mensajes.Single());
+            Assert.False(Ui.Control<Label>(ventana, "lblGenerando").Visible);
         }
 
         [Fact]

@@ -210,6 +210,7 @@ namespace Tests.Programa
                 Ui.Control<TextBox>(forma, "txtDBname").Text = "liqturnos_pruebas";
                 Ui.Control<TextBox>(forma, "txtUserId").Text = "liqturnos";
                 Ui.Control<TextBox>(forma, "txtPass").Text = "liqturnos";
+                Assert.True(Ui.Control<TextBox>(forma, "txtPass").UseSystemPasswordChar);
                 Ui.Control<TextBox>(forma, "txtServerName").Text = "127.0.0.1";
                 Ui.ConDialogos(() => Ui.Clic(forma, "btnTest"), Ui.Mensaje(mensajes));
                 Ui.Control<TextBox>(forma, "txtServerName").Text = "127.0.0.1,1";

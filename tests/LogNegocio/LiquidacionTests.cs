@@ -237,5 +237,20 @@ namespace Tests.Negocio
             try { Assert.Equal(new[] { 0, 4m, 0, 0, 0, 0, 0 }, Cantidades(Datos.Liquidar("9312", Lunes, Lunes).Single())); }
             finally { da.Actualizar(b101); }
         }
+
+        [Fact]
+        public void Empleado_que_falla_se_informa_y_el_proceso_termina()
+        {
+            Empleado("9314", "D8");
+            Datos.Marcar("9314", "2024-03-04 07:00", E);
+            Datos.Marcar("9314", "2024-03-04 15:00", S);
+            var da = new DAGenerales();
+            var b103 = (VOGenerales)da.Buscar("B103");
+            Assert.Equal("OK", da.Actualizar(new VOGenerales("B103", b103.Descripcion, b103.TipoDato, "-1", b103.DelSistema)));
+            var errores = new List<string>();
+            try { Datos.Liquidar("9314", Lunes, Lunes, errores); }
+            finally { da.Actualizar(b103); }
+            Assert.StartsWith("Error: 9314: ", errores.Single());
+        }
     }
 }

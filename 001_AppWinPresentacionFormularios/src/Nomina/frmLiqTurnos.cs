@@ -354,6 +354,23 @@ namespace AppWinPresentacion.Formularios.Nomina
             }
         }
 
+        /// <summary>
+        /// Runs an export on its worker thread. When the export fails, the error is shown and its
+        /// UI-thread pass runs all the same, so its label is hidden and its button enabled again.
+        /// </summary>
+        private void Generar_Reporte(GenerarReporte_Delegado pReporte)
+        {
+            try
+            {
+                pReporte();
+            }
+            catch (Exception err)
+            {
+                this.Invoke(new Action(() => MessageBox.Show(CadenaError + "Error: " + err.Message.ToString(), "Mensaje de Aplicación", MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                this.Invoke(pReporte);
+            }
+        }
+
         private void BtnInfNomHE_Excel_Click(object sender, EventArgs e)
         {
             if (this.ValidateChildren())
@@ -369,7 +386,7 @@ namespace AppWinPresentacion.Formularios.Nomina
 
                     // A new thread per click. The button is disabled first so the same export
                     // cannot be started again until the UI-thread pass re-enables it.
-                    Thread oThreadReport = new Thread(new ThreadStart(this.StartReport));
+                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport));
                     oThreadReport.Start();
                 }
 
@@ -380,7 +397,7 @@ namespace AppWinPresentacion.Formularios.Nomina
         /// Worker-thread entry point that also serves as its own UI-thread callback. On the first
         /// pass it builds and opens the CSV and then Invokes itself. On the second pass
         /// InvokeRequired is false, so it restores the label and button. If the first pass throws,
-        /// the second pass never runs and the button stays disabled.
+        /// Generar_Reporte shows the error and runs the second pass.
         /// </summary>
         private void StartReport()
         {
@@ -448,7 +465,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                     lblGenerandoVlr.Visible = true;
                     BtnInfHorVlrExt.Enabled = false;
 
-                    Thread oThreadReport = new Thread(new ThreadStart(StartReport1));
+                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport1));
                     oThreadReport.Start();
                 }
             }
@@ -577,7 +594,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoInast.Visible = true;
                 btnInfInasist.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.repExcelInasistencias));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.repExcelInasistencias));
                 oThreadReport.Start();
             }
         }
@@ -634,7 +651,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             {
                 lblGenerandoRet.Visible = true;
                 btnInfRetardos.Enabled = false;
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport3));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport3));
                 oThreadReport.Start();
             }
         }
@@ -692,7 +709,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoMarcac.Visible = true;
                 btnInfMarcaciones.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport4));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport4));
                 oThreadReport.Start();
             }
         }
@@ -750,7 +767,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoNoValidas.Visible = true;
                 btnInfNoValidas.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport5));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport5));
                 oThreadReport.Start();
             }
         }
@@ -809,7 +826,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoListaEmp.Visible = true;
                 btnInfListaEmp.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport6));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport6));
                 oThreadReport.Start();
             }
         }
@@ -867,7 +884,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoRet_A.Visible = true;
                 btnInfRetardos_A.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport7));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport7));
                 oThreadReport.Start();
             }
         }
@@ -946,7 +963,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoAusent.Visible = true;
                 btnInfAusent.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReport_Ausentismos_Excel));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_Ausentismos_Excel));
                 oThreadReport.Start();
             }
         }
@@ -998,7 +1015,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lbGenerandoOfimatica.Visible = true;
                 lnkOfimatica.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(this.StartReportOfimatica));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReportOfimatica));
                 oThreadReport.Start();
         }
 
@@ -1054,7 +1071,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenSiigo.Visible = true;
                 linkPlanoSIIGO.Enabled = false;
 
-                Thread oThreadReport = new Thread(new ThreadStart(StartReport_SIIGO));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_SIIGO));
                 oThreadReport.Start();
             }
         }
@@ -1084,7 +1101,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                     // Only quantities above zero produce a line, so one settlement row can give
                     // zero to five lines, each with its own concept code. Zero or negative
                     // quantities are left out of the file.
-                    if (item.Liq_RN_CANT > 0) csv.AppendLine(ArmaCadenaStr(item, item.Liq_RN_CANT, "008"));
+                    if (item.Liq_RN_CANT > 0) csv.AppendLine(ArmaCadenaStr(item, item.Liq_RN_CANT, "006"));
                     if (item.Liq_HE_D_CANT > 0) csv.AppendLine(ArmaCadenaStr(item, item.Liq_HE_D_CANT, "004"));
                     if (item.Liq_HE_N_CANT > 0) csv.AppendLine(ArmaCadenaStr(item, item.Liq_HE_N_CANT, "005"));
                     if (item.Liq_HE_F_D_CANT > 0) csv.AppendLine(ArmaCadenaStr(item, item.Liq_HE_F_D_CANT, "007"));
@@ -1094,8 +1111,8 @@ namespace AppWinPresentacion.Formularios.Nomina
                 // The timestamp has '/', ':' and '.' removed so it can be part of a file name. For
                 // example, a time of "14:05:09" becomes "14_05_09". The exact text depends on the
                 // current culture's date format. Files are written under the Informes folder next
-                // to the executable, and that folder must already exist or the writer throws on
-                // the worker thread.
+                // to the executable, and that folder must already exist or the writer throws,
+                // and Generar_Reporte shows the error.
                 string Archivo = Application.StartupPath + @"\Informes\" + "PlanoSIIGO" + DateTime.Now.ToString().Replace(@"/", "_").Replace(@":", "_").Replace(@".", "") + ".txt";
                 StreamWriter objWriter = new StreamWriter(Archivo);
                 objWriter.Write(csv.ToString()); objWriter.Close();

@@ -68,16 +68,22 @@ namespace AppWinPresentacion.Formularios.Nomina
                     LogNegocio.VO.Nomina.VOEmpleado iteEmp = ColaEmp.Dequeue();
                     if (iteEmp != null)
                     { 
-                        iteEmp.Liquidar_Turnos(FecInicial, FecFinal);
+                        // An employee that fails is reported and the rest are still settled.
+                        try { iteEmp.Liquidar_Turnos(FecInicial, FecFinal); }
+                        catch (Exception ex) { msgErrorProceso += iteEmp.Codigo + ": " + ex.Message + Environment.NewLine; }
                     }
                 }
 
                 // The form's BeginInvoke marshals the control updates back to the UI thread
                 // (a WPF dispatcher is never pumped by the WinForms loop under Mono); touching the
-                // controls directly from the task would cross threads. If Liquidar_Turnos throws,
-                // this block is never reached and the wait image stays visible.
+                // controls directly from the task would cross threads.
                 this.BeginInvoke(new Action(() => 
                 {
+                    if (!string.IsNullOrEmpty(msgErrorProceso))
+                    {
+                        txbError.Visible = true;
+                        txbError.Text = "Error: " + msgErrorProceso;
+                    }
                     lblMsg1.Text = "PROCESO TERMINADO ...";
                     picGif.Image = null;
                     picGif.Visible = false;

@@ -328,6 +328,7 @@ namespace AppWinPresentacion.Formularios.Seguridad
             this.txtPass.Name = "txtPass";
             this.txtPass.Size = new Size(174, 21);
             this.txtPass.TabIndex = 13;
+            this.txtPass.UseSystemPasswordChar = true;
             // 
             // txtUserId
             // 
