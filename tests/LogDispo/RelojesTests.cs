@@ -107,6 +107,15 @@ namespace Tests.Relojes
         }
 
         [Fact]
+        public void Descarga_que_falla_en_la_base_de_datos_deja_el_reloj_habilitado()
+        {
+            Registro(4411, "1", "2024-07-01 07:00", 0);
+            var reloj = Reloj(4411);
+            Datos.SinBaseDeDatos(() => Assert.ThrowsAny<Exception>(() => reloj.DescargarMarcaciones(Lunes, Lunes.AddDays(1))));
+            Assert.True(CZKEM.Reloj("127.0.0.1", 4411).Habilitado);
+        }
+
+        [Fact]
         public void Cuenta_y_borra_el_registro_de_marcaciones()
         {
             Registro(4405, "1", "2024-07-01 07:00", 0);

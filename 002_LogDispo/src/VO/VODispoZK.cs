@@ -473,111 +473,115 @@ namespace LogDispo.VO
             int idwErrorCode = 0;
 
             // The device stays disabled while its log is read so no new punch is added mid-read.
-            // Every path must reach the EnableDevice(true) at the end of the method. An exception
-            // thrown from here on leaves the device disabled.
+            // The finally block enables it again on every path, an exception included.
             objLibZk.EnableDevice(codigo, false);
-            cantMarLeidas = 0;
-            cantMarGrabadas = 0;
-            cantMarYaExistBD = 0;
-
-            if (objLibZk.ReadGeneralLogData(codigo))
+            try
             {
-                // Existing database punches for the range are loaded once, before the device loop,
-                // and each downloaded punch is checked against them in memory. Punches saved
-                // during this run are not added to the set, so two matching punches in one
-                // download are both kept.
-                ArrMarcacionesEnBDlocal = DAMarcaciones.Get_Marcaciones_ToValidarImport(pFecInicial, pFecFinal);
-                // BW devices report the employee id as an integer through GetGeneralLogData, and
-                // its argument order differs from the SSR call below. All other families use
-                // SSR_GetGeneralLogData with a string id.
-                if (familyDispoId == VODispoZK.eFamilia.BW.GetHashCode())
+                cantMarLeidas = 0;
+                cantMarGrabadas = 0;
+                cantMarYaExistBD = 0;
+
+                if (objLibZk.ReadGeneralLogData(codigo))
                 {
-                    while (objLibZk.GetGeneralLogData(codigo, ref dwWorkCode, ref pEmplIdInt, ref dwSecond, ref AEnviar, ref movimiento, ref dwYear, ref dwMonth, ref dwDay, ref dwHour, ref dwMinute))
+                    // Existing database punches for the range are loaded once, before the device loop,
+                    // and each downloaded punch is checked against them in memory. Punches saved
+                    // during this run are not added to the set, so two matching punches in one
+                    // download are both kept.
+                    ArrMarcacionesEnBDlocal = DAMarcaciones.Get_Marcaciones_ToValidarImport(pFecInicial, pFecFinal);
+                    // BW devices report the employee id as an integer through GetGeneralLogData, and
+                    // its argument order differs from the SSR call below. All other families use
+                    // SSR_GetGeneralLogData with a string id.
+                    if (familyDispoId == VODispoZK.eFamilia.BW.GetHashCode())
                     {
-                        vomar = new VOMarcacion();
-                        vomar.EmpleadoId = pEmplIdInt.ToString();
-                        vomar.Descripcion = dwWorkCode.ToString();
-                        vomar.EstadoId = (int)VOMarcacion.eEstado.Leida;
-                        vomar.EstadoStr = Enum.GetName(typeof(VOMarcacion.eEstado), (int)VOMarcacion.eEstado.Leida);
-                        // The date is rebuilt as text and parsed with the current culture. If any
-                        // part is out of range, the punch gets 1900-01-01 and the ErrorLectura
-                        // state. Unless the requested range reaches back to 1900, the range filter
-                        // then drops it.
-                        fecha = dwYear.ToString() + "-" + dwMonth.ToString() + "-" + dwDay.ToString() + " " + dwHour.ToString() + ":" + dwMinute.ToString() + ":" + dwSecond.ToString();
-                        if (!DateTime.TryParse(fecha, out FMarcacion))
+                        while (objLibZk.GetGeneralLogData(codigo, ref dwWorkCode, ref pEmplIdInt, ref dwSecond, ref AEnviar, ref movimiento, ref dwYear, ref dwMonth, ref dwDay, ref dwHour, ref dwMinute))
                         {
-                            FMarcacion = Convert.ToDateTime("1900-01-01");
-                            vomar.EstadoId = (int)VOMarcacion.eEstado.ErrorLectura;
+                            vomar = new VOMarcacion();
+                            vomar.EmpleadoId = pEmplIdInt.ToString();
+                            vomar.Descripcion = dwWorkCode.ToString();
+                            vomar.EstadoId = (int)VOMarcacion.eEstado.Leida;
+                            vomar.EstadoStr = Enum.GetName(typeof(VOMarcacion.eEstado), (int)VOMarcacion.eEstado.Leida);
+                            // The date is rebuilt as text and parsed with the current culture. If any
+                            // part is out of range, the punch gets 1900-01-01 and the ErrorLectura
+                            // state. Unless the requested range reaches back to 1900, the range filter
+                            // then drops it.
+                            fecha = dwYear.ToString() + "-" + dwMonth.ToString() + "-" + dwDay.ToString() + " " + dwHour.ToString() + ":" + dwMinute.ToString() + ":" + dwSecond.ToString();
+                            if (!DateTime.TryParse(fecha, out FMarcacion))
+                            {
+                                FMarcacion = Convert.ToDateTime("1900-01-01");
+                                vomar.EstadoId = (int)VOMarcacion.eEstado.ErrorLectura;
+                            }
+                            vomar.Fec_Marcacion = FMarcacion;
+                            // Movement codes 4 and 5 from the device are stored as 3 and 2 before the
+                            // type name is looked up. Any other code passes through unchanged, and if
+                            // it is not defined in eTipo, Enum.GetName returns null for TipoStr.
+                            if (movimiento == 4) movimiento = 3;
+                            if (movimiento == 5) movimiento = 2;
+                            vomar.TipoId = movimiento;
+                            vomar.TipoStr = Enum.GetName(typeof(VOMarcacion.eTipo), movimiento);
+                            if (Marcacion_a_Importar_Valida(FMarcacion, vomar.EmpleadoId, ArrMarcacionesEnBDlocal, pFecInicial, pFecFinal))
+                                ListaMarDescargadas.Add(vomar);
                         }
-                        vomar.Fec_Marcacion = FMarcacion;
-                        // Movement codes 4 and 5 from the device are stored as 3 and 2 before the
-                        // type name is looked up. Any other code passes through unchanged, and if
-                        // it is not defined in eTipo, Enum.GetName returns null for TipoStr.
-                        if (movimiento == 4) movimiento = 3;
-                        if (movimiento == 5) movimiento = 2;
-                        vomar.TipoId = movimiento;
-                        vomar.TipoStr = Enum.GetName(typeof(VOMarcacion.eTipo), movimiento);
-                        if (Marcacion_a_Importar_Valida(FMarcacion, vomar.EmpleadoId, ArrMarcacionesEnBDlocal, pFecInicial, pFecFinal))
-                            ListaMarDescargadas.Add(vomar);
                     }
+                    else
+                    {
+                        while (objLibZk.SSR_GetGeneralLogData(codigo, out pEmplId, out AEnviar, out movimiento, out dwYear, out dwMonth, out dwDay, out dwHour, out dwMinute, out dwSecond, ref dwWorkCode))
+                        {
+                            vomar = new VOMarcacion();
+                            vomar.EmpleadoId = pEmplId;
+                            vomar.Descripcion = dwWorkCode.ToString();
+                            vomar.EstadoId = (int)VOMarcacion.eEstado.Leida;
+                            vomar.EstadoStr = Enum.GetName(typeof(VOMarcacion.eEstado), (int)VOMarcacion.eEstado.Leida);
+                            fecha = dwYear.ToString() + "-" + dwMonth.ToString() + "-" + dwDay.ToString() + " " + dwHour.ToString() + ":" + dwMinute.ToString() + ":" + dwSecond.ToString();
+                            if (!DateTime.TryParse(fecha, out FMarcacion))
+                            {
+                                FMarcacion = Convert.ToDateTime("1900-01-01");
+                                vomar.EstadoId = (int)VOMarcacion.eEstado.ErrorLectura;
+                            }
+                            vomar.Fec_Marcacion = FMarcacion;
+                            if (movimiento == 4) movimiento = 3;
+                            if (movimiento == 5) movimiento = 2;
+                            vomar.TipoId = movimiento;
+                            vomar.TipoStr = Enum.GetName(typeof(VOMarcacion.eTipo), movimiento);
+                            if (Marcacion_a_Importar_Valida(FMarcacion, vomar.EmpleadoId, ArrMarcacionesEnBDlocal, pFecInicial, pFecFinal))
+                                ListaMarDescargadas.Add(vomar);
+                        }
+                    }
+
+                    // Only punches that passed the range and duplicate checks are saved.
+                    // CantMarGrabadas counts only those whose Crear returned "OK", so on failure it
+                    // can be less than the list count.
+                    foreach (VOMarcacion item in ListaMarDescargadas)
+                    {
+                        item.IdDispositivo = Codigo;
+                        item.NombreDispositivo = Descripcion;
+                        if (item.Crear() == "OK") CantMarGrabadas++;
+                    }
+
+
+
+
                 }
                 else
                 {
-                    while (objLibZk.SSR_GetGeneralLogData(codigo, out pEmplId, out AEnviar, out movimiento, out dwYear, out dwMonth, out dwDay, out dwHour, out dwMinute, out dwSecond, ref dwWorkCode))
+                    objLibZk.GetLastError(ref idwErrorCode);
+                    // A failed read with error code 0 is treated as an empty log and reported as a
+                    // message, with errorNum 0, not as an error.
+                    if (idwErrorCode != 0)
                     {
-                        vomar = new VOMarcacion();
-                        vomar.EmpleadoId = pEmplId;
-                        vomar.Descripcion = dwWorkCode.ToString();
-                        vomar.EstadoId = (int)VOMarcacion.eEstado.Leida;
-                        vomar.EstadoStr = Enum.GetName(typeof(VOMarcacion.eEstado), (int)VOMarcacion.eEstado.Leida);
-                        fecha = dwYear.ToString() + "-" + dwMonth.ToString() + "-" + dwDay.ToString() + " " + dwHour.ToString() + ":" + dwMinute.ToString() + ":" + dwSecond.ToString();
-                        if (!DateTime.TryParse(fecha, out FMarcacion))
-                        {
-                            FMarcacion = Convert.ToDateTime("1900-01-01");
-                            vomar.EstadoId = (int)VOMarcacion.eEstado.ErrorLectura;
-                        }
-                        vomar.Fec_Marcacion = FMarcacion;
-                        if (movimiento == 4) movimiento = 3;
-                        if (movimiento == 5) movimiento = 2;
-                        vomar.TipoId = movimiento;
-                        vomar.TipoStr = Enum.GetName(typeof(VOMarcacion.eTipo), movimiento);
-                        if (Marcacion_a_Importar_Valida(FMarcacion, vomar.EmpleadoId, ArrMarcacionesEnBDlocal, pFecInicial, pFecFinal))
-                            ListaMarDescargadas.Add(vomar);
+                        errorNum = idwErrorCode;
+                        mensaje = "Error: Falló la lectura de Datos desde el Dispositivo.";
+                    }
+                    else
+                    {
+                        errorNum = 0;
+                        mensaje = "Msg: No se encontraron Datos en el Dispositivo.";
                     }
                 }
-
-                // Only punches that passed the range and duplicate checks are saved.
-                // CantMarGrabadas counts only those whose Crear returned "OK", so on failure it
-                // can be less than the list count.
-                foreach (VOMarcacion item in ListaMarDescargadas)
-                {
-                    item.IdDispositivo = Codigo;
-                    item.NombreDispositivo = Descripcion;
-                    if (item.Crear() == "OK") CantMarGrabadas++;
-                }
-
-
-
-
             }
-            else
+            finally
             {
-                objLibZk.GetLastError(ref idwErrorCode);
-                // A failed read with error code 0 is treated as an empty log and reported as a
-                // message, with errorNum 0, not as an error.
-                if (idwErrorCode != 0)
-                {
-                    errorNum = idwErrorCode;
-                    mensaje = "Error: Falló la lectura de Datos desde el Dispositivo.";
-                }
-                else
-                {
-                    errorNum = 0;
-                    mensaje = "Msg: No se encontraron Datos en el Dispositivo.";
-                }
+                objLibZk.EnableDevice(codigo, true);
             }
-
-            objLibZk.EnableDevice(codigo, true);
         }
 
 
@@ -633,6 +637,7 @@ namespace LogDispo.VO
             else
             {
                 objLibZk.GetLastError(ref idwErrorCode);
+                errorNum = idwErrorCode;
                 mensaje = "Error: Falló operación de Borrado en Dispositivo: " + idwErrorCode.ToString();
             }
             objLibZk.EnableDevice(codigo, true);//enable the device
@@ -920,6 +925,10 @@ namespace LogDispo.VO
             {
                 throw;
             }
+            finally
+            {
+                ping.Dispose();
+            }
         }
 
         /// <summary>
@@ -1012,11 +1021,12 @@ namespace LogDispo.VO
                     }
                     objLibZk.RefreshData(codigo);//the data in the device should be refreshed
                     objLibZk.EnableDevice(codigo, true);//enable the device
-                    // errorNum and mensaje are set to success unconditionally at the end,
-                    // overwriting any per-user or per-template error recorded in the loop.
-                    // Failures can only be seen through cantEMPactualizados.
-                    errorNum = 0;
-                    mensaje = "Todo OK";
+                    // Success is reported only when no user or template write recorded an error.
+                    if (string.IsNullOrEmpty(mensaje))
+                    {
+                        errorNum = 0;
+                        mensaje = "Todo OK";
+                    }
                 }
             }
             catch (Exception)
