@@ -424,11 +424,9 @@ namespace LogNegocio.DA.Nomina
                 while (reader.Read())
                 {
                     vEmpleado = new VOEmpleado();
-                    // EMP_CID and SUELDO are read without a NULL check: a NULL SUELDO makes
-                    // Convert.ToDecimal throw InvalidCastException, and a NULL code becomes an
-                    // empty string.
+                    // A NULL code becomes an empty string, and a NULL SUELDO leaves the salary at 0.
                     vEmpleado.Codigo = reader["EMP_CID"].ToString();
-                    vEmpleado.Sueldo = Convert.ToDecimal(reader["SUELDO"]);
+                    if (reader["SUELDO"] != DBNull.Value) vEmpleado.Sueldo = Convert.ToDecimal(reader["SUELDO"]);
 
                     if (reader["EMP_DFEC_INI"] != DBNull.Value) vEmpleado.FechaInicio = Convert.ToDateTime(reader["EMP_DFEC_INI"]);
                     vEmpleado.Confianza = false;
