@@ -188,9 +188,8 @@ namespace AppWinPresentacion.Formularios.Nomina
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // TerminoHilo1 and msgErrorProceso are set only by Proceso_Hilo1, and the timer's Tick
-            // is only wired here, so this handler acts only if something enables the timer and
-            // sets the flag.
+            // TerminoHilo1 is set only by Proceso_Hilo1, and the timer's Tick is only wired here,
+            // so this handler acts only if something enables the timer and sets the flag.
             if (TerminoHilo1)
             { 
                 if(!string.IsNullOrEmpty(msgErrorProceso))
