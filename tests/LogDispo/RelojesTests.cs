@@ -116,6 +116,16 @@ namespace Tests.Relojes
         }
 
         [Fact]
+        public void Carga_de_empleados_que_falla_deja_el_reloj_habilitado()
+        {
+            var reloj = Reloj(4412);
+            var sinEstado = Empleado("9707");
+            sinEstado.EstadoId = null;
+            Assert.Throws<InvalidOperationException>(() => reloj.Cargar_Empleados_enDispo(new List<VOEmpleado> { sinEstado }, true, true, false));
+            Assert.True(CZKEM.Reloj("127.0.0.1", 4412).Habilitado);
+        }
+
+        [Fact]
         public void Cuenta_y_borra_el_registro_de_marcaciones()
         {
             Registro(4405, "1", "2024-07-01 07:00", 0);

@@ -1020,7 +1020,6 @@ namespace LogDispo.VO
                         }
                     }
                     objLibZk.RefreshData(codigo);//the data in the device should be refreshed
-                    objLibZk.EnableDevice(codigo, true);//enable the device
                     // Success is reported only when no user or template write recorded an error.
                     if (string.IsNullOrEmpty(mensaje))
                     {
@@ -1032,6 +1031,11 @@ namespace LogDispo.VO
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                // The device disabled above is enabled again, also when an upload throws.
+                if (Conectado) objLibZk.EnableDevice(codigo, true);//enable the device
             }
         }
         /// <summary>
