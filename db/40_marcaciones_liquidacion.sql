@@ -25,11 +25,12 @@ CREATE FUNCTION spCrear_Marcacion(EMP_CID text DEFAULT NULL, MAR_DFECHA timestam
     MAS_NID integer DEFAULT NULL, MAR_CMSG_VALIDACION text DEFAULT NULL, MAR_BMANUAL boolean DEFAULT false,
     TUR_CID_VALIDACION text DEFAULT NULL, HOR_CID_VALIDACION text DEFAULT NULL, IdDispositivo integer DEFAULT NULL,
     NombreDispositivo text DEFAULT NULL)
-RETURNS void LANGUAGE sql AS $$
+RETURNS integer LANGUAGE sql AS $$
     INSERT INTO NOM_MARCACION (EMP_CID, MAR_DFECHA, MAR_NTIPO, MAR_NTIPO_NVO, MAR_NTIPO_AUD, MAS_NID,
                                MAR_CMSG_VALIDACION, MAR_BMANUAL, TUR_CID_VALIDACION, HOR_CID_VALIDACION,
                                IdDispositivo, NombreDispositivo)
     VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12)
+    RETURNING MAR_NID
 $$;
 
 CREATE FUNCTION spActualizar_Marcacion(MAR_NID integer DEFAULT NULL, EMP_CID text DEFAULT NULL,

@@ -159,6 +159,15 @@ namespace Tests.Programa
             var nueva = DAMarcaciones.Get_Marcaciones_Top(0, "9501", "0", "0", "0", Lunes, Lunes.AddDays(2)).Single(m => m.Manual);
             Assert.Equal(new object[] { Lunes.AddHours(12), "SalidaAlimentacion", "OK" }, new object[] { nueva.Fec_Marcacion, nueva.TipoStr, nueva.EstadoStr });
             Assert.Equal(5, grilla.Rows.Count);
+
+            // The punch just created is the current one, so its type can be changed at once.
+            Ui.ConDialogos(() => Ui.Clic(ventana, "lnkCambiarTipo"), popup =>
+            {
+                Ui.Control<ComboBox>(popup, "cmbTipo").SelectedItem = VOMarcacion.eTipo.Entrada;
+                Ui.Clic(popup, "btnAceptar");
+                return true;
+            });
+            Assert.Equal((int)VOMarcacion.eTipo.Entrada, ((VOMarcacion)new DAMarcaciones().Buscar(nueva.Id.ToString())).TipoAudId);
             new DAMarcaciones().Eliminar(nueva.Id.ToString());
         }
 

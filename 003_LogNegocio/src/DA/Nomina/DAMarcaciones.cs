@@ -55,7 +55,8 @@ namespace LogNegocio.DA.Nomina
                 // on it that is not enlisted in that transaction.
                 cmd.Transaction = tra;
 
-                cmd.ExecuteNonQuery();
+                // The new punch keeps its id, so it can be changed right after it is created.
+                VODato.Id = Convert.ToInt32(cmd.ExecuteScalar());
                 tra.Commit();
 
                 // Returns "OK" on success. Any other value is the exception message, so callers
