@@ -99,14 +99,14 @@ namespace Tests.Programa
         }
 
         [Theory]
-        [InlineData("StartReport", "lblGenerando", "NominaHorasExtras", "No IDENTIFICACION; NOMBRES; CARGO; FECHA DIA;", 4)]
-        [InlineData("StartReport1", "lblGenerandoVlr", "InfHorasValorExtras", "No IDENTIFICACION; NOMBRES; CARGO; FECHA DIA;", 4)]
+        [InlineData("StartReport_NominaHorasExtras", "lblGenerando", "NominaHorasExtras", "No IDENTIFICACION; NOMBRES; CARGO; FECHA DIA;", 4)]
+        [InlineData("StartReport_HorasValorExtras", "lblGenerandoVlr", "InfHorasValorExtras", "No IDENTIFICACION; NOMBRES; CARGO; FECHA DIA;", 4)]
         [InlineData("repExcelInasistencias", "lblGenerandoInast", "Inasistencia", "FECHA;TIPO;IDENTIFICACION;NOMBRE;CARGO;SUCURSAL;HORARIO ENT;HORARIO SAL", 1)]
-        [InlineData("StartReport3", "lblGenerandoRet", "Retardos", "FECHA;TIPO;IDENTIFICACION;NOMBRE;HORARIO ENT;HORARIO SAL;MARCACION ENT;MARCACION SAL;RETARDO;CARGO;SUCURSAL", 1)]
-        [InlineData("StartReport4", "lblGenerandoMarcac", "Marcaciones", "IdDispositivo;NombreDispositivo;CODIGO;NOMBRE;FECHA MARC;TIPO;TIPO NUEVO;TIPO AUD.;ESTADO;MANUAL", 9)]
-        [InlineData("StartReport5", "lblGenerandoNoValidas", "Marc. No Validas", "CODIGO;NOMBRE;FECHA MARC;TIPO;TIPO NUEVO;TIPO AUD.;ESTADO;MANUAL;MENSAJE", 1)]
-        [InlineData("StartReport6", "lblGenerandoListaEmp", "Empleados", "CODIGO;TIPO;IDENTIFICACION;NOMBRE;FECHA ING;SUELDO;ESTADO;CARGO;SUCURSAL;CENTRO COSTO;CLASIFICADOR", 2)]
-        [InlineData("StartReport7", "lblGenerandoRet_A", "Retardos Alimento", "FECHA;TIPO;IDENTIFICACION;NOMBRE;HORARIO ENT;HORARIO SAL;MARCACION SAL;MARCACION ENT;RETARDO;CARGO;SUCURSAL", 1)]
+        [InlineData("StartReport_Retardos", "lblGenerandoRet", "Retardos", "FECHA;TIPO;IDENTIFICACION;NOMBRE;HORARIO ENT;HORARIO SAL;MARCACION ENT;MARCACION SAL;RETARDO;CARGO;SUCURSAL", 1)]
+        [InlineData("StartReport_Marcaciones", "lblGenerandoMarcac", "Marcaciones", "IdDispositivo;NombreDispositivo;CODIGO;NOMBRE;FECHA MARC;TIPO;TIPO NUEVO;TIPO AUD.;ESTADO;MANUAL", 9)]
+        [InlineData("StartReport_MarcNoValidas", "lblGenerandoNoValidas", "Marc. No Validas", "CODIGO;NOMBRE;FECHA MARC;TIPO;TIPO NUEVO;TIPO AUD.;ESTADO;MANUAL;MENSAJE", 1)]
+        [InlineData("StartReport_ListaEmpleados", "lblGenerandoListaEmp", "Empleados", "CODIGO;TIPO;IDENTIFICACION;NOMBRE;FECHA ING;SUELDO;ESTADO;CARGO;SUCURSAL;CENTRO COSTO;CLASIFICADOR", 2)]
+        [InlineData("StartReport_Retardos_A", "lblGenerandoRet_A", "Retardos Alimento", "FECHA;TIPO;IDENTIFICACION;NOMBRE;HORARIO ENT;HORARIO SAL;MARCACION SAL;MARCACION ENT;RETARDO;CARGO;SUCURSAL", 1)]
         [InlineData("StartReport_Ausentismos_Excel", "lblGenerandoAusent", "Ausentismos", "IDENTIFICACION;NOMBRE;SUCURSAL;CCOSTO;CLASIFICADOR;TIPO AUSENTISMO;FECHA INICIO;FECHA FIN;TIEMPO-MINUTOS", 1)]
         [InlineData("StartReportOfimatica", "lbGenerandoOfimatica", "InterfazOfimatica", "IdDispositivo;CODCC;CODIGO;CONCEP;FECHA;FECING;FECLIQUIDA;FECMOD;GRUPO;NOMABIERTA;NROHORAS;PASSWORDIN;PASSWORDMO;VALOR;INTEGRADO", 1)]
         public void Exportacion_escribe_su_archivo_con_encabezado_y_filas(string metodo, string etiqueta, string archivo, string encabezado, int filas)
@@ -119,7 +119,7 @@ namespace Tests.Programa
         [Fact]
         public void Exportacion_con_filtro_de_un_cargo_solo_lleva_ese_cargo()
         {
-            string[] operario = Exportar("StartReport1", "lblGenerandoVlr", "InfHorasValorExtras", "C1");
+            string[] operario = Exportar("StartReport_HorasValorExtras", "lblGenerandoVlr", "InfHorasValorExtras", "C1");
             Assert.Equal(2, operario.Length - 1);
             Assert.All(operario.Skip(1), l => Assert.StartsWith("9601;Empleado 9601;Operario;", l));
         }

@@ -78,8 +78,8 @@ namespace Tests.Programa
             var hilo = new Thread(() => typeof(frmLiqTurnos).Assembly.EntryPoint.Invoke(null, null));
             hilo.SetApartmentState(ApartmentState.STA);
             hilo.Start();
-            Ui.Esperar(() => frmLiqTurnos.s != null && frmLiqTurnos.s.IsHandleCreated && frmLiqTurnos.s.Visible);
-            var principal = frmLiqTurnos.s;
+            Ui.Esperar(() => frmLiqTurnos.SharedInstance != null && frmLiqTurnos.SharedInstance.IsHandleCreated && frmLiqTurnos.SharedInstance.Visible);
+            var principal = frmLiqTurnos.SharedInstance;
             var esperadas = new[] { new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).ToShortDateString(), DateTime.Today.ToShortDateString(), "LIQUIDACIÓN DE TURNOS" };
             Func<string[]> fechas = () => (string[])principal.Invoke(new Func<string[]>(() => new[] {
                 Ui.Control<DateTimePicker>(principal, "dtpFecDesde").Text, Ui.Control<DateTimePicker>(principal, "dtpFecHasta").Text, principal.Text }));

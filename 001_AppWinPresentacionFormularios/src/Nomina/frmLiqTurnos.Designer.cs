@@ -1464,8 +1464,8 @@ namespace AppWinPresentacion.Formularios.Nomina
             this.MaximizeBox = false;
             this.Name = "frmLiqTurnos";
             this.Text = "LIQUIDACIÓN DE TURNOS";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmEmpleados_FormClosed);
-            this.Load += new System.EventHandler(this.frmEmpleados_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmLiqTurnos_FormClosed);
+            this.Load += new System.EventHandler(this.frmLiqTurnos_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvMarcaciones)).EndInit();

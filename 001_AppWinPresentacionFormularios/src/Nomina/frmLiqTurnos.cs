@@ -17,25 +17,25 @@ namespace AppWinPresentacion.Formularios.Nomina
 {
     public partial class frmLiqTurnos : Form
     {
-        private VOUsuario ac;
+        private VOUsuario objUsuario;
 
         public VOUsuario Usuario
         {
-            get { return ac; }
-            set { ac = value; }
+            get { return objUsuario; }
+            set { objUsuario = value; }
         }
 
         /// <summary>
         /// Single-instance holder used by Instance. It is cleared in FormClosed, so the next call
         /// after the form closes builds a new window instead of returning a disposed one.
         /// </summary>
-        public static frmLiqTurnos s = null;
+        public static frmLiqTurnos SharedInstance = null;
         public static frmLiqTurnos Instance(VOUsuario usuario, IDataCRUDgral dataCRUD)
         {
             // The dataCRUD argument is used only on the first creation. Later calls return the
             // existing form unchanged, whatever user is passed.
-            if (s == null) return (s = new frmLiqTurnos(usuario, dataCRUD));
-            else return s;
+            if (SharedInstance == null) return (SharedInstance = new frmLiqTurnos(usuario, dataCRUD));
+            else return SharedInstance;
         }
 
         private delegate void GenerarReporte_Delegado();
@@ -65,7 +65,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             ucbClasificador1.Is_stringId = true; ucbClasificador1.OrigenDatosUC = new DAClasificador();
         }
 
-        private void frmEmpleados_Load(object sender, EventArgs e)
+        private void frmLiqTurnos_Load(object sender, EventArgs e)
         {
             // The filters start at "0", which Validacion_Actualizar accepts because it only
             // rejects empty or blank codes.
@@ -80,9 +80,9 @@ namespace AppWinPresentacion.Formularios.Nomina
             dtpFecHasta.Text = (DateTime.Now).ToShortDateString();
         }
 
-        private void frmEmpleados_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmLiqTurnos_FormClosed(object sender, FormClosedEventArgs e)
         {
-            s = null;
+            SharedInstance = null;
         }
 
         #region <Metodos Generales del Formulario>
@@ -386,7 +386,7 @@ namespace AppWinPresentacion.Formularios.Nomina
 
                     // A new thread per click. The button is disabled first so the same export
                     // cannot be started again until the UI-thread pass re-enables it.
-                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport));
+                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_NominaHorasExtras));
                     oThreadReport.Start();
                 }
 
@@ -399,7 +399,7 @@ namespace AppWinPresentacion.Formularios.Nomina
         /// InvokeRequired is false, so it restores the label and button. If the first pass throws,
         /// Generar_Reporte shows the error and runs the second pass.
         /// </summary>
-        private void StartReport()
+        private void StartReport_NominaHorasExtras()
         {
             if (this.lblGenerando.InvokeRequired && this.BtnInfNomHE_Excel.InvokeRequired)
             {
@@ -430,7 +430,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_NominaHorasExtras);
                 this.Invoke(wd);
             }
             else
@@ -465,13 +465,13 @@ namespace AppWinPresentacion.Formularios.Nomina
                     lblGenerandoVlr.Visible = true;
                     BtnInfHorVlrExt.Enabled = false;
 
-                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport1));
+                    Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_HorasValorExtras));
                     oThreadReport.Start();
                 }
             }
         }
 
-        private void StartReport1()
+        private void StartReport_HorasValorExtras()
         {
             if (this.lblGenerandoVlr.InvokeRequired && this.BtnInfHorVlrExt.InvokeRequired)
             {
@@ -498,7 +498,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport1);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_HorasValorExtras);
                 this.Invoke(wd);
             }
             else
@@ -651,12 +651,12 @@ namespace AppWinPresentacion.Formularios.Nomina
             {
                 lblGenerandoRet.Visible = true;
                 btnInfRetardos.Enabled = false;
-                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport3));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_Retardos));
                 oThreadReport.Start();
             }
         }
 
-        private void StartReport3()
+        private void StartReport_Retardos()
         {
             if (this.lblGenerandoRet.InvokeRequired && this.btnInfRetardos.InvokeRequired)
             {
@@ -682,7 +682,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport3);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Retardos);
                 this.Invoke(wd);
             }
             else
@@ -709,12 +709,12 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoMarcac.Visible = true;
                 btnInfMarcaciones.Enabled = false;
 
-                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport4));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_Marcaciones));
                 oThreadReport.Start();
             }
         }
 
-        private void StartReport4()
+        private void StartReport_Marcaciones()
         {
             if (this.lblGenerandoMarcac.InvokeRequired && this.btnInfMarcaciones.InvokeRequired)
             {
@@ -740,7 +740,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport4);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Marcaciones);
                 this.Invoke(wd);
             }
             else
@@ -767,12 +767,12 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoNoValidas.Visible = true;
                 btnInfNoValidas.Enabled = false;
 
-                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport5));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_MarcNoValidas));
                 oThreadReport.Start();
             }
         }
 
-        private void StartReport5()
+        private void StartReport_MarcNoValidas()
         {
             if (this.lblGenerandoNoValidas.InvokeRequired && this.btnInfNoValidas.InvokeRequired)
             {
@@ -800,7 +800,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport5);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_MarcNoValidas);
                 this.Invoke(wd);
             }
             else
@@ -826,12 +826,12 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoListaEmp.Visible = true;
                 btnInfListaEmp.Enabled = false;
 
-                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport6));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_ListaEmpleados));
                 oThreadReport.Start();
             }
         }
 
-        private void StartReport6()
+        private void StartReport_ListaEmpleados()
         {
             if (this.lblGenerandoListaEmp.InvokeRequired && this.btnInfListaEmp.InvokeRequired)
             {
@@ -858,7 +858,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport6);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_ListaEmpleados);
                 this.Invoke(wd);
             }
             else
@@ -884,12 +884,12 @@ namespace AppWinPresentacion.Formularios.Nomina
                 lblGenerandoRet_A.Visible = true;
                 btnInfRetardos_A.Enabled = false;
 
-                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport7));
+                Thread oThreadReport = new Thread(() => Generar_Reporte(this.StartReport_Retardos_A));
                 oThreadReport.Start();
             }
         }
 
-        private void StartReport7()
+        private void StartReport_Retardos_A()
         {
             if (this.lblGenerandoRet_A.InvokeRequired && this.btnInfRetardos_A.InvokeRequired)
             {
@@ -915,7 +915,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport7);
+                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Retardos_A);
                 this.Invoke(wd);
             }
             else
