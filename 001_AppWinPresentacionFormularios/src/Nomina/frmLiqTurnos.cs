@@ -76,8 +76,8 @@ namespace AppWinPresentacion.Formularios.Nomina
 
             // Sets the start date to the first day of the current month: on day 15, AddDays(-14)
             // lands on day 1. On day 1 it adds 0.
-            dtpFecDesde.Text = (DateTime.Now.AddDays(Convert.ToDouble(-1 * (DateTime.Now.Day - 1)))).ToShortDateString();
-            dtpFecHasta.Text = (DateTime.Now).ToShortDateString();
+            dtpFecDesde.Text = DateTime.Now.AddDays(1 - DateTime.Now.Day).ToShortDateString();
+            dtpFecHasta.Text = DateTime.Now.ToShortDateString();
         }
 
         private void frmLiqTurnos_FormClosed(object sender, FormClosedEventArgs e)
@@ -228,7 +228,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 return false;
             }
 
-            DateTime d=new DateTime();
+            DateTime d;
             if (!DateTime.TryParse(dtpFecDesde.Text, out d))
             {
                 MessageBox.Show("Debe Digitar una Fecha Desde... !", "Mensaje de Aplicación", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -251,9 +251,7 @@ namespace AppWinPresentacion.Formularios.Nomina
         public DialogResult InputBox_Procesando(DateTime pFecInicial, DateTime pFecFinal, string pEmpleadoId, string pSucId, string pCcoId, string pClaId)
         {
             frmPoppupProcesando Forma = new frmPoppupProcesando(pFecInicial, pFecFinal, pEmpleadoId, pSucId, pCcoId, pClaId);
-            DialogResult result = Forma.ShowDialog();
-
-            return result;
+            return Forma.ShowDialog();
         }
 
         private void lnkLiqTurnos_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -430,8 +428,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_NominaHorasExtras);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_NominaHorasExtras));
             }
             else
             {
@@ -498,8 +495,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_HorasValorExtras);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_HorasValorExtras));
             }
             else
             {
@@ -541,7 +537,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 {
                     // Holds the list object itself, so the popup edits the same instance that the
                     // grid row is bound to.
-                    objMarActual = (VOMarcacion)ListaMarcaciones.ElementAt(e.RowIndex);
+                    objMarActual = ListaMarcaciones.ElementAt(e.RowIndex);
                 }
             }
             catch (Exception ex)
@@ -626,8 +622,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.repExcelInasistencias);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.repExcelInasistencias));
             }
             else
             {
@@ -682,8 +677,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Retardos);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_Retardos));
             }
             else
             {
@@ -740,8 +734,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Marcaciones);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_Marcaciones));
             }
             else
             {
@@ -800,8 +793,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_MarcNoValidas);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_MarcNoValidas));
             }
             else
             {
@@ -858,8 +850,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_ListaEmpleados);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_ListaEmpleados));
             }
             else
             {
@@ -915,8 +906,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Retardos_A);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_Retardos_A));
             }
             else
             {
@@ -928,10 +918,10 @@ namespace AppWinPresentacion.Formularios.Nomina
         #endregion
 
 
-            /// <summary>
-            /// Opens the working-hours value report with the current filters as text.
-            /// </summary>
-            private void linkInfHorVlrHabil_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        /// <summary>
+        /// Opens the working-hours value report with the current filters as text.
+        /// </summary>
+        private void linkInfHorVlrHabil_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             frmLiqHorasHabil Forma = new frmLiqHorasHabil(ucbEmpleado.Codigo, ucbSucursal.Codigo, ucbCenCosto.Codigo, ucbClasificador1.Codigo, dtpFecDesde.Text, dtpFecHasta.Text);
             Forma.Show();
@@ -994,8 +984,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_Ausentismos_Excel);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_Ausentismos_Excel));
             }
             else
             {
@@ -1050,8 +1039,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReportOfimatica);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReportOfimatica));
             }
             else
             {
@@ -1123,8 +1111,7 @@ namespace AppWinPresentacion.Formularios.Nomina
                 proc.StartInfo.FileName = Archivo;
                 proc.Start();
 
-                GenerarReporte_Delegado wd = new GenerarReporte_Delegado(this.StartReport_SIIGO);
-                this.Invoke(wd);
+                this.Invoke(new GenerarReporte_Delegado(this.StartReport_SIIGO));
             }
             else
             {
@@ -1145,7 +1132,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             // "25" and then "0000025", but 2.50 gives "250" and then "0000250". The same number of
             // hours can therefore give different digits depending on how the value was stored. An
             // identification of "12345" pads to "0000000012345".
-            String pLinea =
+            return
                    ite.Identificacion.PadLeft(13, '0') + //1. 13 Cedula del Empleado
                    "000" +                               //2. 3 Cons del Empleado
                    Codigo_H + //3. 3 Codigo del concepto
@@ -1154,8 +1141,6 @@ namespace AppWinPresentacion.Formularios.Nomina
                    Cant_H.ToString().Replace(".", "").Replace(",", "").PadLeft(7, '0') + //6. 7 Cantidad de Horas
                    new String('0', 31) + //Campos en ceros
                    "72"; //segundo campo de codigo concepto
-
-            return pLinea;
         }
 
         #endregion

@@ -172,13 +172,12 @@ namespace AppWinPresentacion.Formularios.Seguridad
         /// </summary>
         private bool ConexionOK(string pCadCnx , ref string pMsg )
         {
-            bool IsOk = true;
             SqlConnection Cnx = new SqlConnection(pCadCnx);
             try
             {
                 if (Cnx.State != ConnectionState.Open) Cnx.Open();
                 pMsg = "Todo OK";
-                return IsOk;
+                return true;
             }
             catch (Exception ex)
             {
