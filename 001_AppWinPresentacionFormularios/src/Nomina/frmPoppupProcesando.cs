@@ -1,5 +1,8 @@
 using LogNegocio.DA;
+using LogNegocio.DA.Generales;
 using LogNegocio.DA.Nomina;
+using LogNegocio.VO.Generales;
+using LogNegocio.VO.Nomina;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +29,7 @@ namespace AppWinPresentacion.Formularios.Nomina
         bool TerminoHilo1 = false;
 
         static object locker = new object();
-        Queue<LogNegocio.VO.Nomina.VOEmpleado> ColaEmp = new Queue<LogNegocio.VO.Nomina.VOEmpleado>();
+        Queue<VOEmpleado> ColaEmp = new Queue<VOEmpleado>();
         static string msgErrorProceso = string.Empty;
 
 
@@ -61,11 +64,11 @@ namespace AppWinPresentacion.Formularios.Nomina
             // The queue is read only by this task; Prepara_Cola_de_Empleados runs first on the UI
             // thread, so deletion and loading finish before the form is shown and before any
             // employee is settled.
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            Task.Factory.StartNew(() =>
             {
                 while (ColaEmp.Count > 0)
                 {
-                    LogNegocio.VO.Nomina.VOEmpleado iteEmp = ColaEmp.Dequeue();
+                    VOEmpleado iteEmp = ColaEmp.Dequeue();
                     if (iteEmp != null)
                     { 
                         // An employee that fails is reported and the rest are still settled.
@@ -99,7 +102,7 @@ namespace AppWinPresentacion.Formularios.Nomina
             { 
                 while (ColaEmp.Count > 0)
                 {
-                    LogNegocio.VO.Nomina.VOEmpleado iteEmp = ColaEmp.Dequeue();
+                    VOEmpleado iteEmp = ColaEmp.Dequeue();
                     if (iteEmp != null)
                     { iteEmp.Liquidar_Turnos(FecInicial, FecFinal); }
                 }
@@ -114,43 +117,43 @@ namespace AppWinPresentacion.Formularios.Nomina
             }
         }
 
-        Queue<LogNegocio.VO.Nomina.VOEmpleado> Prepara_Cola_de_Empleados()
+        Queue<VOEmpleado> Prepara_Cola_de_Empleados()
         {
-            Queue<LogNegocio.VO.Nomina.VOEmpleado> result = new Queue<LogNegocio.VO.Nomina.VOEmpleado>();
+            Queue<VOEmpleado> result = new Queue<VOEmpleado>();
 
             // Earlier settlements for the same filters and dates are deleted before anything is
             // loaded, so a rerun of the same range starts from an empty state rather than adding
             // to it.
-            LogNegocio.VO.Nomina.VOLiqTurnos.Borrar_LiqTurnos(EmpleadoId, SucId, CcoId, ClaId, FecInicial, FecFinal);
+            VOLiqTurnos.Borrar_LiqTurnos(EmpleadoId, SucId, CcoId, ClaId, FecInicial, FecFinal);
              
-            var Gen = new LogNegocio.DA.Generales.DAGenerales();
+            var Gen = new DAGenerales();
 
             //---- PARAMETROS GENERALES DE RECARGOS ----------
-            decimal VG_porRN = Convert.ToDecimal((Gen.Buscar("B010") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porExt_D = Convert.ToDecimal((Gen.Buscar("B011") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porExt_N = Convert.ToDecimal((Gen.Buscar("B012") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porDF_D = Convert.ToDecimal((Gen.Buscar("B013") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porDF_N = Convert.ToDecimal((Gen.Buscar("B014") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porExt_DF_D = Convert.ToDecimal((Gen.Buscar("B015") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            decimal VG_porExt_DF_N = Convert.ToDecimal((Gen.Buscar("B016") as LogNegocio.VO.Generales.VOGenerales).Valor);
+            decimal VG_porRN = Convert.ToDecimal((Gen.Buscar("B010") as VOGenerales).Valor);
+            decimal VG_porExt_D = Convert.ToDecimal((Gen.Buscar("B011") as VOGenerales).Valor);
+            decimal VG_porExt_N = Convert.ToDecimal((Gen.Buscar("B012") as VOGenerales).Valor);
+            decimal VG_porDF_D = Convert.ToDecimal((Gen.Buscar("B013") as VOGenerales).Valor);
+            decimal VG_porDF_N = Convert.ToDecimal((Gen.Buscar("B014") as VOGenerales).Valor);
+            decimal VG_porExt_DF_D = Convert.ToDecimal((Gen.Buscar("B015") as VOGenerales).Valor);
+            decimal VG_porExt_DF_N = Convert.ToDecimal((Gen.Buscar("B016") as VOGenerales).Valor);
 
 
             //---- PARAMETROS GENERALES TURNOS ---------
             int Sal_En_Sig_Dia = 0;
             // TryParse leaves 0 when the value is not an integer, so the flag below becomes false;
             // any non-zero value turns it on.
-            int.TryParse((Gen.Buscar("B101") as LogNegocio.VO.Generales.VOGenerales).Valor, out Sal_En_Sig_Dia); 
+            int.TryParse((Gen.Buscar("B101") as VOGenerales).Valor, out Sal_En_Sig_Dia); 
 
             // Convert.ToBoolean on an int gives true for any non-zero value, e.g. 1 or 2 give true
             // and 0 gives false.
             bool VG_PagaHE_sinTurno_Programado = Convert.ToBoolean(Sal_En_Sig_Dia);
-            int VG_PagaHE_DespuesDeXmin = Convert.ToInt32((Gen.Buscar("B102") as LogNegocio.VO.Generales.VOGenerales).Valor);
-            int VG_Redondeo = Convert.ToInt32((Gen.Buscar("B103") as LogNegocio.VO.Generales.VOGenerales).Valor); 
+            int VG_PagaHE_DespuesDeXmin = Convert.ToInt32((Gen.Buscar("B102") as VOGenerales).Valor);
+            int VG_Redondeo = Convert.ToInt32((Gen.Buscar("B103") as VOGenerales).Valor); 
 
             // Schedules and shifts are loaded once and the same instances are shared by every
             // employee, so they must not be changed per employee during settlement.
             HybridDictionary DDHorarios = DAHorario.Get_Horarios();
-            List<LogNegocio.VO.Nomina.VOTurno> LstTurnos = DATurno.GetAll_Turnos();
+            List<VOTurno> LstTurnos = DATurno.GetAll_Turnos();
             foreach (var iteTurno in LstTurnos)
             {
                 iteTurno.Llenar_arrTurnosDia();
@@ -160,9 +163,9 @@ namespace AppWinPresentacion.Formularios.Nomina
             DateTime FecInicialConHora = Convert.ToDateTime(FecInicial.ToShortDateString() + " " + "00:01");
             DateTime FecFinalConHora = Convert.ToDateTime(FecFinal.ToShortDateString() + " " + "23:59");
 
-            List<LogNegocio.VO.Nomina.VOMarcacion> LstMarcaciones =  DAMarcaciones.Get_Marcaciones_Top(0, EmpleadoId, SucId, CcoId, ClaId, FecInicialConHora, FecFinalConHora);
-            List<LogNegocio.VO.Nomina.VOEmpleado> LstEmpleados = DAEmpleado.TraeLista_Empleados(EmpleadoId, SucId, CcoId, ClaId, FecInicial, FecFinal);
-            foreach (LogNegocio.VO.Nomina.VOEmpleado iteEmp in LstEmpleados)
+            List<VOMarcacion> LstMarcaciones =  DAMarcaciones.Get_Marcaciones_Top(0, EmpleadoId, SucId, CcoId, ClaId, FecInicialConHora, FecFinalConHora);
+            List<VOEmpleado> LstEmpleados = DAEmpleado.TraeLista_Empleados(EmpleadoId, SucId, CcoId, ClaId, FecInicial, FecFinal);
+            foreach (VOEmpleado iteEmp in LstEmpleados)
             {
                 // Punches are fetched once for all employees and then split by code; an employee
                 // with no punches gets an empty list, not null.
