@@ -678,8 +678,7 @@ namespace LogDispo.VO
             // is lost after reading employees.
             ListaMarDescargadas.Clear();
 
-            VOFPT FPT;
-            VOEmpleado vomar;
+            VOEmpleado voemp;
             List<VOFPT> ListaFPT;
 
             int iPIN = 0;
@@ -688,10 +687,10 @@ namespace LogDispo.VO
             string sPassword = "";
             int privilege = 0;
             bool isEnabled = false;
-            int iFlag;
+            int iFinger;
             int numFingers = 10;
             string TmpData = "";
-            int TmpData2 = 0;
+            int TmpFlag = 0;
             int TmpLength = 0;
 
             ListaEMP.Clear();
@@ -710,25 +709,24 @@ namespace LogDispo.VO
             {
                 while (objLibZk.SSR_GetAllUserInfo(codigo, out sPIN, out sName, out sPassword, out privilege, out isEnabled))
                 {
-                    vomar = new VOEmpleado();
-                    vomar.Codigo = sPIN;
-                    vomar.Descripcion = sName;
-                    vomar.Privilegio = privilege;
+                    voemp = new VOEmpleado();
+                    voemp.Codigo = sPIN;
+                    voemp.Descripcion = sName;
+                    voemp.Privilegio = privilege;
 
 
                     ListaFPT = new List<VOFPT>();
                     // Finger slots 0 to 9 are tried, and only slots that return a template are
                     // kept, so an employee with no fingerprints gets an empty ArrFPT.
-                    for (iFlag = 0; iFlag < numFingers; iFlag++)
+                    for (iFinger = 0; iFinger < numFingers; iFinger++)
                     {
-                        if (objLibZk.GetUserTmpExStr(codigo, sPIN, iFlag, out TmpLength, out TmpData, out TmpData2))
+                        if (objLibZk.GetUserTmpExStr(codigo, sPIN, iFinger, out TmpFlag, out TmpData, out TmpLength))
                         {
-                            FPT = new VOFPT(iFlag, sPIN, TmpData, TmpData2, TmpLength);
-                            ListaFPT.Add(FPT);
+                            ListaFPT.Add(new VOFPT(iFinger, sPIN, TmpData, TmpLength, TmpFlag));
                         }
                     }
-                    vomar.ArrFPT = ListaFPT;
-                    ListaEMP.Add(vomar);
+                    voemp.ArrFPT = ListaFPT;
+                    ListaEMP.Add(voemp);
                 }
             }
             else
@@ -737,23 +735,22 @@ namespace LogDispo.VO
                 {
                     while (objLibZk.GetAllUserInfo(codigo, ref iPIN, ref sName, ref sPassword, ref privilege, ref isEnabled))
                     {
-                        vomar = new VOEmpleado();
-                        vomar.Codigo = iPIN.ToString();
-                        vomar.Descripcion = sName;
-                        vomar.Privilegio = privilege;
+                        voemp = new VOEmpleado();
+                        voemp.Codigo = iPIN.ToString();
+                        voemp.Descripcion = sName;
+                        voemp.Privilegio = privilege;
 
 
                         ListaFPT = new List<VOFPT>();
-                        for (iFlag = 0; iFlag < numFingers; iFlag++)
+                        for (iFinger = 0; iFinger < numFingers; iFinger++)
                         {
-                            if (objLibZk.GetUserTmpExStr(codigo, vomar.Codigo, iFlag, out TmpLength, out TmpData, out TmpData2))
+                            if (objLibZk.GetUserTmpExStr(codigo, voemp.Codigo, iFinger, out TmpFlag, out TmpData, out TmpLength))
                             {
-                                FPT = new VOFPT(iFlag, vomar.Codigo, TmpData, TmpData2, TmpLength);
-                                ListaFPT.Add(FPT);
+                                ListaFPT.Add(new VOFPT(iFinger, voemp.Codigo, TmpData, TmpLength, TmpFlag));
                             }
                         }
-                        vomar.ArrFPT = ListaFPT;
-                        ListaEMP.Add(vomar);
+                        voemp.ArrFPT = ListaFPT;
+                        ListaEMP.Add(voemp);
                     }
                 }
                 else
@@ -762,25 +759,23 @@ namespace LogDispo.VO
                     {
                         while (objLibZk.SSR_GetAllUserInfo(codigo, out sPIN, out sName, out sPassword, out privilege, out isEnabled))
                         {
-                            vomar = new VOEmpleado();
-                            vomar.Codigo = sPIN;
-                            vomar.Descripcion = sName;
-                            vomar.Privilegio = privilege;
+                            voemp = new VOEmpleado();
+                            voemp.Codigo = sPIN;
+                            voemp.Descripcion = sName;
+                            voemp.Privilegio = privilege;
 
 
                             ListaFPT = new List<VOFPT>();
 
                             // FACE devices store a single face template, always requested with
-                            // index 50. Note that the length is passed to VOFPT in a different
-                            // argument position than for fingerprints.
+                            // index 50.
                             if (objLibZk.GetUserFaceStr(codigo, sPIN, 50, ref TmpData, ref TmpLength))
                             {
-                                FPT = new VOFPT(50, sPIN, TmpData, TmpLength, 0);
-                                ListaFPT.Add(FPT);
+                                ListaFPT.Add(new VOFPT(50, sPIN, TmpData, TmpLength, 0));
                             }
 
-                            vomar.ArrFPT = ListaFPT;
-                            ListaEMP.Add(vomar);
+                            voemp.ArrFPT = ListaFPT;
+                            ListaEMP.Add(voemp);
                         }
                     }
 
@@ -955,7 +950,7 @@ namespace LogDispo.VO
                     string passtxt = "";
                     int privilege = 0;
                     bool isEnabled = false;
-                    int eMachineNumber = 1; //=indice
+                    int iFinger = 1;
 
                     cantEMPactualizados = 0;
 
@@ -1001,12 +996,11 @@ namespace LogDispo.VO
                         {
                             foreach (VOFPT item in pEmpleado.ArrFPT)
                             {
-                                // FingerId is the template index on the device; eMachineNumber is
-                                // reused to hold it.
-                                eMachineNumber = item.FingerId;
+                                // FingerId is the template index on the device.
+                                iFinger = item.FingerId;
                                 TmpData = item.FPtemplate.Trim();
                                 TmpFlag = item.Flag;
-                                if (objLibZk.SetUserTmpExStr(codigo, pPIN, eMachineNumber, TmpFlag, TmpData)) //upload templates information to the device
+                                if (objLibZk.SetUserTmpExStr(codigo, pPIN, iFinger, TmpFlag, TmpData)) //upload templates information to the device
                                 {
                                 }
                                 else
@@ -1062,11 +1056,11 @@ namespace LogDispo.VO
                     string nombreEMP = "";
                     int TmpFlag = 0;
                     string TmpData = "";
-                    int TmpLenght = 0;
+                    int TmpLength = 0;
                     string passtxt = "";
                     int privilege = 0;
                     bool isEnabled = false;
-                    int eMachineNumber = 1; //=indice
+                    int iFinger = 1;
 
                     cantEMPactualizados = 0;
 
@@ -1121,10 +1115,10 @@ namespace LogDispo.VO
                                 // entries in ArrFPT are skipped without being counted.
                                 if (item.FingerId == 50)
                                 {
-                                    eMachineNumber = item.FingerId;
+                                    iFinger = item.FingerId;
                                     TmpData = item.FPtemplate.Trim();
-                                    TmpLenght = item.LeghtFPT;
-                                    if (objLibZk.SetUserFaceStr(codigo, pPIN, eMachineNumber, TmpData, TmpLenght))
+                                    TmpLength = item.LeghtFPT;
+                                    if (objLibZk.SetUserFaceStr(codigo, pPIN, iFinger, TmpData, TmpLength))
                                         cantHuellasActOK++;
                                     else
                                         cantHuellasActError++;
@@ -1137,10 +1131,10 @@ namespace LogDispo.VO
                         {
                             foreach (VOFPT item in pEmpleado.ArrFPT)
                             {
-                                eMachineNumber = item.FingerId;
+                                iFinger = item.FingerId;
                                 TmpData = item.FPtemplate.Trim();
                                 TmpFlag = item.Flag;
-                                if (objLibZk.SetUserTmpExStr(codigo, pPIN, eMachineNumber, TmpFlag, TmpData)) //upload templates information to the device
+                                if (objLibZk.SetUserTmpExStr(codigo, pPIN, iFinger, TmpFlag, TmpData)) //upload templates information to the device
                                 {
                                     cantHuellasActOK++;
                                 }
