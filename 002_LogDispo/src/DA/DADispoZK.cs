@@ -218,14 +218,11 @@ namespace LogDispo.DA
         }
 
         /// <summary>
-        /// The new object assigned first is discarded; the result is whatever Buscar returns,
-        /// including null.
+        /// The result is whatever Buscar returns, including null.
         /// </summary>
         public IDispositivo TraeDato(string Codigo)
         {
-            IDispositivo entidad = new VODispoZK();
-            entidad = Buscar(Codigo);
-            return entidad;
+            return Buscar(Codigo);
         }
 
         /// <summary>
@@ -329,7 +326,6 @@ namespace LogDispo.DA
         public static List<VODispoZK> TraeLista_Dispositivo(int codigo)
         {
             List<VODispoZK> dispositivos = new List<VODispoZK>();
-            VODispoZK dispo = null;
             using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
             {
                 cn.Open();
@@ -340,9 +336,7 @@ namespace LogDispo.DA
 
                 while (dr.Read())
                 {
-                    dispo = read_From_DataReader(dr);
-
-                    dispositivos.Add(dispo);
+                    dispositivos.Add(read_From_DataReader(dr));
                 }
             }
             return dispositivos;
