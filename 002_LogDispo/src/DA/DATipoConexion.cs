@@ -42,14 +42,9 @@ namespace LogDispo.DA
         {
             List<VOFamilyDispo> lstFamilyDispo = new List<VOFamilyDispo>();
 
-            VOFamilyDispo objFamily = new VOFamilyDispo(1,"TFT");
-            lstFamilyDispo.Add(objFamily);
-
-            objFamily = new VOFamilyDispo(2, "B&W");
-            lstFamilyDispo.Add(objFamily);
-
-            objFamily = new VOFamilyDispo(3, "FACE");
-            lstFamilyDispo.Add(objFamily);
+            lstFamilyDispo.Add(new VOFamilyDispo(1, "TFT"));
+            lstFamilyDispo.Add(new VOFamilyDispo(2, "B&W"));
+            lstFamilyDispo.Add(new VOFamilyDispo(3, "FACE"));
             
             return lstFamilyDispo;
 
