@@ -181,7 +181,7 @@ namespace LogNegocio.VO.Nomina
                 int tol_Retardos, string marcacion_Entrada_Ing, string marcacion_Entrada_Fin, 
                 string marcacion_Salida_Ing, string marcacion_Salida_Fin, bool pManeja_TA,
                 string tiempo_Alimenta_Ini, string tiempo_Alimenta_Fin, int pTiempo_A, 
-                bool pGenHEbefore, int pTol_Recargos,
+                bool pGenHEbefore, int pHEbefore,
                 bool pGenHEafter, string pHEafter)
                 {
                 Codigo                      = codigo;
@@ -198,8 +198,7 @@ namespace LogNegocio.VO.Nomina
                 Tiempo_Alimenta_Fin         = tiempo_Alimenta_Fin; 
                 Tiempo_A                    = pTiempo_A;
                 GeneraHE_Before             = pGenHEbefore;
-                // The pTol_Recargos argument is stored in HE_Before.
-                HE_Before                   = pTol_Recargos;
+                HE_Before                   = pHEbefore;
                 GeneraHE_After              = pGenHEafter;
                 HE_After                    = pHEafter;
 
@@ -228,8 +227,7 @@ namespace LogNegocio.VO.Nomina
             /// </summary>
             public static VOHorario Buscar(string HorarioId)
                 {
-                IDataCRUDgral xDA = new DAHorario();
-                return (VOHorario)xDA.Buscar(HorarioId);
+                return (VOHorario)new DAHorario().Buscar(HorarioId);
                 }
 
             /// <summary>
@@ -237,26 +235,20 @@ namespace LogNegocio.VO.Nomina
             /// </summary>
             public void Asigna_FechaHoraIniFin_xFecha(DateTime pFecha)
                 {
-                DateTime xDtTmp;
                 // Code "0" (no schedule) gets only an all-day window from 00:01 to 23:59. Every
                 // other date-time keeps its previous value.
                 if (Codigo == "0")
                     {
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " 00:01");
-                    FecHoraVentana_Ent_ini          = xDtTmp;
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " 23:59");
-                    FecHoraVentana_Sal_fin          = xDtTmp;
+                    FecHoraVentana_Ent_ini          = Convert.ToDateTime(pFecha.ToShortDateString() + " 00:01");
+                    FecHoraVentana_Sal_fin          = Convert.ToDateTime(pFecha.ToShortDateString() + " 23:59");
                     }
                 else
                     {
                     // Each value is built by joining pFecha's short date string with the time text
                     // and parsing the result. Both steps use the current culture.
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Hora_Entrada);
-                    FecHora_Entrada                 = xDtTmp;
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Entrada_Ini);
-                    FecHoraVentana_Ent_ini          = xDtTmp;
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Entrada_Fin);
-                    FecHoraVentana_Ent_fin          = xDtTmp;
+                    FecHora_Entrada                 = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Hora_Entrada);
+                    FecHoraVentana_Ent_ini          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Entrada_Ini);
+                    FecHoraVentana_Ent_fin          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Entrada_Fin);
 
                     if (Maneja_tAlimentacion)
                         {
@@ -277,12 +269,9 @@ namespace LogNegocio.VO.Nomina
                             FecHoraVentana_Ent_TA   = FecHoraVentana_Ent_TA.AddDays(1);
                         }
 
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Hora_Salida);
-                    FecHora_Salida                  = xDtTmp;                         
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Salida_Ini);
-                    FecHoraVentana_Sal_ini          = xDtTmp;
-                    xDtTmp                          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Salida_Fin);
-                    FecHoraVentana_Sal_fin          = xDtTmp;
+                    FecHora_Salida                  = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Hora_Salida);
+                    FecHoraVentana_Sal_ini          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Salida_Ini);
+                    FecHoraVentana_Sal_fin          = Convert.ToDateTime(pFecha.ToShortDateString() + " " + Marcacion_Salida_Fin);
 
                     //----- Revisar valores de las fechas, válido si hora de salida menor a hora de entrada debo incrementar la fecha......cuando por ejemplo el horario pasa de 23:00 a 05:00 están en días diferentes
                     if (FecHora_Salida < FecHora_Entrada)
@@ -327,9 +316,7 @@ namespace LogNegocio.VO.Nomina
                     if (Maneja_tAlimentacion)
                         xHFin = xHFin.AddMinutes(Tiempo_A * -1);
 
-                    TimeSpan TimeSpanT = xHFin - xHIni;
-                    decimal Horas = Convert.ToDecimal(TimeSpanT.TotalHours);
-                    return Horas;
+                    return Convert.ToDecimal((xHFin - xHIni).TotalHours);
                     }
                 }
             /// <summary>
@@ -357,7 +344,7 @@ namespace LogNegocio.VO.Nomina
             public decimal getHEAfter_TotHoras()
                 {
                 decimal Horas=Convert.ToDecimal(getHEAfter_Horas());
-                decimal Minutos=Convert.ToDecimal(getHEAfter_Minutos())/(decimal)60.00;
+                decimal Minutos=Convert.ToDecimal(getHEAfter_Minutos())/60m;
                 return Horas+Minutos;
                 }        
         #endregion
