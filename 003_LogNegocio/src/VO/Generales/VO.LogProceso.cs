@@ -36,8 +36,7 @@ namespace LogNegocio.VO.Generales
 
         public VOLogProceso Clone()
         {
-            VOLogProceso newP = new VOLogProceso(this.Codigo, this.Descripcion, this.TipoMsg, this.Mensaje);
-            return newP;
+            return new VOLogProceso(this.Codigo, this.Descripcion, this.TipoMsg, this.Mensaje);
         }
     }
 }

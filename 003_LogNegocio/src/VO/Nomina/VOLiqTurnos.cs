@@ -398,8 +398,7 @@ namespace LogNegocio.VO.Nomina
         }
         public decimal getTot_HE()
         {
-            decimal valor = 0;
-            return valor;
+            return 0;
         }
 
         /// <summary>
@@ -473,15 +472,13 @@ namespace LogNegocio.VO.Nomina
             try
             {
                 DAFestivos DA_festivo = new DAFestivos();
-                Boolean festivo = false;
-
                 // Sunday short-circuits, so no holiday lookup is made for Sundays.
                 if (pFecha.DayOfWeek == DayOfWeek.Sunday) return true;
                 // The date is passed in the current culture's short date format, so it only
                 // matches when the data layer and the stored holidays expect that same format.
                 if (DA_festivo.Buscar(pFecha.ToShortDateString()) != null) return true;
 
-                return festivo;
+                return false;
             }
             catch (Exception)
             {

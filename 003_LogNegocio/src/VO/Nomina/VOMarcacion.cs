@@ -200,9 +200,9 @@ namespace LogNegocio.VO.Nomina
         public int GetTipoMarcacion()
             {
             // Precedence is edited type, then schedule type, then recorded type. Example: TipoId
-            // 0, TipoNvoId 1, TipoAudId -1 returns 1.
-            if (TipoAudId > -1) return TipoAudId;
-            else if (TipoNvoId > -1) return TipoNvoId;
+            // 0, TipoNvoId 1, TipoAudId SinAsignar returns 1.
+            if (TipoAudId > eTipo.SinAsignar.GetHashCode()) return TipoAudId;
+            else if (TipoNvoId > eTipo.SinAsignar.GetHashCode()) return TipoNvoId;
             else return TipoId;
             }
         #endregion

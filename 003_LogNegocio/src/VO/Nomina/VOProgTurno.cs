@@ -73,9 +73,7 @@ namespace LogNegocio.VO.Nomina
         {
             // The copy gets Id 0 and a fixed description instead of this instance's values, so
             // only shift, employee and dates carry over.
-            VOProgTurno turno = new VOProgTurno(0, this.TurnoId, "Wherever", this.EmpleadoId, this.FecProg_Inicio, this.FecProg_Fin);
-            
-            return turno;
+            return new VOProgTurno(0, this.TurnoId, "Wherever", this.EmpleadoId, this.FecProg_Inicio, this.FecProg_Fin);
         }
     }
 }
