@@ -260,14 +260,11 @@ namespace LogNegocio.DA.Generales
             return "Nombre Generales";
         }
         /// <summary>
-        /// The new instance is replaced right away; the result is whatever Buscar returns, null
-        /// included.
+        /// The result is whatever Buscar returns, null included.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica vo = new VOEntidadBasica();
-            vo = Buscar(Codigo);
-            return vo;
+            return Buscar(Codigo);
         }
         /// <summary>
         /// Lookup by numeric id is not supported for this entity; it always returns null.

@@ -189,15 +189,11 @@ namespace LogNegocio.DA.Nomina
         #region IDataCRUDgeneral
 
         /// <summary>
-        /// Returns null for an unknown code; the object created first is discarded.
+        /// Returns null for an unknown code.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica VOCargoBasica = new VOEntidadBasica();
-
-          VOCargoBasica = Buscar(Codigo);
-
-          return VOCargoBasica;
+            return Buscar(Codigo);
         }
 
         /// <summary>

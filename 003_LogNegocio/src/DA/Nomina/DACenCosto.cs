@@ -213,15 +213,11 @@ namespace LogNegocio.DA.Nomina
         }
 
         /// <summary>
-        /// The new instance is replaced by the result of Buscar, so this returns null when the code
-        /// is not found.
+        /// Returns the result of Buscar, which is null when the code is not found.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica voTemp = new VOEntidadBasica();
-            voTemp=this.Buscar(Codigo);
-            return voTemp;
-            
+            return Buscar(Codigo);
         }
 
         /// <summary>

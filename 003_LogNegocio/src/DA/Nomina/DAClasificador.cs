@@ -216,10 +216,7 @@ namespace LogNegocio.DA.Nomina
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica voTemp = new VOEntidadBasica();
-            voTemp=this.Buscar(Codigo);
-            return voTemp;
-            
+            return Buscar(Codigo);
         }
 
         /// <summary>

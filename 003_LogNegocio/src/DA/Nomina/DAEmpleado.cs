@@ -231,16 +231,11 @@ namespace LogNegocio.DA.Nomina
         #region IDataCRUDgeneral
 
         /// <summary>
-        /// The new VOEntidadBasica is discarded immediately; the result is whatever Buscar returns,
-        /// including null when the code is not found.
+        /// The result is whatever Buscar returns, including null when the code is not found.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica VOEmpleadoBasica = new VOEntidadBasica();
-
-            VOEmpleadoBasica = Buscar(Codigo);
-
-            return VOEmpleadoBasica;
+            return Buscar(Codigo);
         }
 
         /// <summary>

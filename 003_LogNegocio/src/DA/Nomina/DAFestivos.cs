@@ -199,11 +199,8 @@ namespace LogNegocio.DA.Nomina
 
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            // The new instance is replaced at once by Buscar's result, which is null when no
-            // holiday falls on that date.
-            VOEntidadBasica pDev = new VOEntidadBasica();
-            pDev = Buscar(Codigo);
-            return pDev;
+            // Buscar's result is null when no holiday falls on that date.
+            return Buscar(Codigo);
         }
 
         /// <summary>

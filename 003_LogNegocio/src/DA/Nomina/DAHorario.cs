@@ -247,15 +247,11 @@ namespace LogNegocio.DA.Nomina
         }
 
         /// <summary>
-        /// The object created first is discarded; the result is whatever Buscar returns, including
-        /// null for an unknown code.
+        /// The result is whatever Buscar returns, including null for an unknown code.
         /// </summary>
         public VO.VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica objHorario = new VOEntidadBasica();
-            objHorario = Buscar(Codigo);
-
-            return objHorario;
+            return Buscar(Codigo);
         }
 
         /// <summary>

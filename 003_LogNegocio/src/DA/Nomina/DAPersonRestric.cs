@@ -228,9 +228,7 @@ namespace LogNegocio.DA.Nomina
         }
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica vo = new VOEntidadBasica();
-            vo = Buscar(Codigo);
-            return vo;
+            return Buscar(Codigo);
         }
         /// <summary>
         /// Lookup by numeric id is not supported here; it always returns null.

@@ -203,16 +203,11 @@ namespace LogNegocio.DA.Nomina
        #region IDataSourceUCB Members
 
         /// <summary>
-        /// The instance created first is replaced by the result of Buscar, so this returns null for
-        /// an unknown code.
+        /// Returns the result of Buscar, which is null for an unknown code.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica vodato = new VOEntidadBasica();
-
-            vodato = Buscar(Codigo);
-
-            return vodato;
+            return Buscar(Codigo);
         }
         /// <summary>
         /// Always returns null. Lookup by numeric id is not served by this class.

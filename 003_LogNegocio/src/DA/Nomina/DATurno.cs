@@ -248,14 +248,11 @@ namespace LogNegocio.DA.Nomina
             return ("Nombre Turno");
         }
         /// <summary>
-        /// The newly created object is discarded immediately, so the result is exactly what Buscar
-        /// returns, including null when the code is not found.
+        /// The result is exactly what Buscar returns, including null when the code is not found.
         /// </summary>
         public VOEntidadBasica TraeDato(string Codigo)
         {
-            VOEntidadBasica Dato = new VOEntidadBasica();
-            Dato = Buscar(Codigo);
-            return (Dato);
+            return Buscar(Codigo);
         }
         /// <summary>
         /// Shifts are keyed by string code, so a lookup by integer id always returns null.
