@@ -189,7 +189,7 @@ namespace LogNegocio.DA.Generales
         public VOEntidadBasica Buscar(string idEntidadBasica)
         {
             // Stays null when the procedure returns no row, so callers must check for null.
-            VOGenerales objVoCiudad = null;
+            VOGenerales objVoGenerales = null;
             using (SqlConnection conectar = new SqlConnection(Connect.getConexion()))
             {
                 conectar.Open();
@@ -206,9 +206,9 @@ namespace LogNegocio.DA.Generales
                 // Only the first row is read, so if several rows share the id the rest are
                 // ignored.
                 if (reader.Read())
-                    objVoCiudad = read_From_DataReader(reader);
+                    objVoGenerales = read_From_DataReader(reader);
             }
-            return objVoCiudad;
+            return objVoGenerales;
         }
         /// <summary>
         /// Trae los registros de la base de datos, no existen condiciones para la busqueda
@@ -219,7 +219,7 @@ namespace LogNegocio.DA.Generales
             try
             {
                 // Returns an empty list, never null, when the table has no rows.
-                List<VOEntidadBasica> listaVoCiudad = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> listaGenerales = new List<VOEntidadBasica>();
                 string vCadenaCon = Connect.getConexion();
                 using (SqlConnection conectar = new SqlConnection(vCadenaCon))
                 {
@@ -231,9 +231,9 @@ namespace LogNegocio.DA.Generales
                     // Each row is mapped by read_From_DataReader, so a NULL in DAT_NID or
                     // GEN_CBDELSISTEMA throws and stops the whole read.
                     while (reader.Read())
-                        listaVoCiudad.Add((VOEntidadBasica)read_From_DataReader(reader));
+                        listaGenerales.Add((VOEntidadBasica)read_From_DataReader(reader));
                 }
-                return listaVoCiudad;
+                return listaGenerales;
 
             }
             catch (Exception)

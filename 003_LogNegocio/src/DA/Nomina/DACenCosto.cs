@@ -175,7 +175,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> parmList = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> lstCenCosto = new List<VOEntidadBasica>();
 
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
@@ -185,10 +185,10 @@ namespace LogNegocio.DA.Nomina
                     SqlDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        parmList.Add(read_From_DataReader(reader));
+                        lstCenCosto.Add(read_From_DataReader(reader));
                     }
                 }
-                return parmList;
+                return lstCenCosto;
             }
             catch (Exception)
             {

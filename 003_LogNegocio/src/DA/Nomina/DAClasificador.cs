@@ -177,7 +177,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> parmList = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> lstClasificador = new List<VOEntidadBasica>();
 
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
@@ -187,10 +187,10 @@ namespace LogNegocio.DA.Nomina
                     SqlDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        parmList.Add(read_From_DataReader(reader));
+                        lstClasificador.Add(read_From_DataReader(reader));
                     }
                 }
-                return parmList;
+                return lstClasificador;
             }
             catch (Exception)
             {

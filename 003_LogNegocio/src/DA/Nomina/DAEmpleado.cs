@@ -180,7 +180,7 @@ namespace LogNegocio.DA.Nomina
         /// </summary>
         public VOEntidadBasica Buscar(string idEntidadBasica)
         {
-            VOEmpleado vGrupo = null;
+            VOEmpleado vEmpleado = null;
             using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
             {
                 cn.Open();
@@ -190,9 +190,9 @@ namespace LogNegocio.DA.Nomina
                 // The reader is not closed explicitly; disposing the connection at the end of the
                 // using block releases it.
                 SqlDataReader reader = cm.ExecuteReader();
-                if (reader.Read()) vGrupo = read_From_DataReader(reader);
+                if (reader.Read()) vEmpleado = read_From_DataReader(reader);
             }
-            return vGrupo;
+            return vEmpleado;
         }
 
         public List<VOEntidadBasica> GetALL()
@@ -435,7 +435,7 @@ namespace LogNegocio.DA.Nomina
 
         public static int Empleados_Activos()
         {
-            int iPAlarmaNo = 0;
+            int cantidadActivos = 0;
             using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
             {
                 cn.Open();
@@ -444,9 +444,9 @@ namespace LogNegocio.DA.Nomina
                 // The direct (int) cast requires the procedure to return an int in the first
                 // column; a NULL or empty result throws NullReferenceException, and a bigint or
                 // decimal throws InvalidCastException.
-                iPAlarmaNo = (int)cm.ExecuteScalar();
+                cantidadActivos = (int)cm.ExecuteScalar();
             }
-            return iPAlarmaNo;
+            return cantidadActivos;
         }
 
         #endregion
@@ -483,7 +483,7 @@ namespace LogNegocio.DA.Nomina
         public static byte[] CargarFoto(string idEmpleado)
 
         {
-            byte[] grpVerImagen = null;
+            byte[] imagen = null;
             using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
             {
                 cn.Open();
@@ -501,13 +501,13 @@ namespace LogNegocio.DA.Nomina
 
                        // The cast requires a varbinary or image column; any other type throws
                        // InvalidCastException.
-                       grpVerImagen=(byte[])reader["EMP_IMAGEN"];
+                       imagen=(byte[])reader["EMP_IMAGEN"];
                     }
                 }
 
 
             }
-            return grpVerImagen;
+            return imagen;
         }
     }
 }

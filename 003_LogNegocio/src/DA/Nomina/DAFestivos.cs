@@ -17,7 +17,7 @@ namespace LogNegocio.DA.Nomina
         {
             // The cast is outside the try, so a non-VOFestivos entity throws instead of returning
             // a message.
-            VOFestivos pFile = (VOFestivos) objEntidadBasica;
+            VOFestivos objFestivo = (VOFestivos) objEntidadBasica;
 
             string Mensaje = "OK";
             SqlConnection con = new SqlConnection(Connect.getConexion());
@@ -31,8 +31,8 @@ namespace LogNegocio.DA.Nomina
                 SqlCommand cmm = new SqlCommand("spCrear_Festivos", con); //nombre del SP
                 cmm.CommandType = CommandType.StoredProcedure;
 
-                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", pFile.FechaFes));
-                cmm.Parameters.Add(new SqlParameter("@FES_CDESCRIPCION", pFile.Descripcion));
+                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", objFestivo.FechaFes));
+                cmm.Parameters.Add(new SqlParameter("@FES_CDESCRIPCION", objFestivo.Descripcion));
                 
                 cmm.Transaction = myTransaction;
                 cmm.ExecuteNonQuery();
@@ -55,7 +55,7 @@ namespace LogNegocio.DA.Nomina
 
         public string Actualizar(LogNegocio.VO.VOEntidadBasica objEntidadBasica)
         {
-            VOFestivos pFile = (VOFestivos)objEntidadBasica;
+            VOFestivos objFestivo = (VOFestivos)objEntidadBasica;
 
             string Mensaje = "OK";
             SqlConnection con = new SqlConnection(Connect.getConexion());
@@ -71,8 +71,8 @@ namespace LogNegocio.DA.Nomina
 
                 // Only the date and description are sent, so the date picks the row and cannot
                 // itself be changed here. Moving a holiday takes a delete and a create.
-                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", pFile.FechaFes));
-                cmm.Parameters.Add(new SqlParameter("@FES_CDESCRIPCION", pFile.Descripcion));
+                cmm.Parameters.Add(new SqlParameter("@FES_DFECHA", objFestivo.FechaFes));
+                cmm.Parameters.Add(new SqlParameter("@FES_CDESCRIPCION", objFestivo.Descripcion));
 
                 cmm.Transaction = myTransaction;
                 cmm.ExecuteNonQuery();
@@ -134,7 +134,7 @@ namespace LogNegocio.DA.Nomina
                 // reads differently by locale. A null text gives DateTime.MinValue, and text that
                 // does not parse throws FormatException.
                 DateTime FecFes = Convert.ToDateTime(idEntidadBasica);
-                VOFestivos pFile = null;
+                VOFestivos objFestivo = null;
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
@@ -145,10 +145,10 @@ namespace LogNegocio.DA.Nomina
 
                     if (reader.Read())
                     {
-                        pFile = read_From_DataReader(reader);
+                        objFestivo = read_From_DataReader(reader);
                     }
                 }
-                return pFile;
+                return objFestivo;
             }
             catch (Exception)
             {
@@ -160,7 +160,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> listTurnos = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> listFestivos = new List<VOEntidadBasica>();
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
@@ -170,10 +170,10 @@ namespace LogNegocio.DA.Nomina
                     
                     while (reader.Read())
                     {
-                        listTurnos.Add(read_From_DataReader(reader));
+                        listFestivos.Add(read_From_DataReader(reader));
                     }
                 }
-                return listTurnos;
+                return listFestivos;
             }
             catch (Exception)
             {
@@ -215,8 +215,8 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                VOEntidadBasica pFile;
-                List<VOEntidadBasica> listGenerales = new List<VOEntidadBasica>();
+                VOEntidadBasica objFestivo;
+                List<VOEntidadBasica> listFestivos = new List<VOEntidadBasica>();
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
@@ -230,14 +230,14 @@ namespace LogNegocio.DA.Nomina
                     
                     while (reader.Read())
                     {
-                        pFile = new VOEntidadBasica();
+                        objFestivo = new VOEntidadBasica();
                         // A null column leaves that property at its default instead of failing.
-                        if (reader["Codigo"] != DBNull.Value) { pFile.Codigo = Convert.ToString(reader["Codigo"]); }
-                        if (reader["Descripcion"] != DBNull.Value) { pFile.Descripcion = Convert.ToString(reader["Descripcion"]); }
-                        listGenerales.Add(pFile);
+                        if (reader["Codigo"] != DBNull.Value) { objFestivo.Codigo = Convert.ToString(reader["Codigo"]); }
+                        if (reader["Descripcion"] != DBNull.Value) { objFestivo.Descripcion = Convert.ToString(reader["Descripcion"]); }
+                        listFestivos.Add(objFestivo);
                     }
                 }
-                return listGenerales;
+                return listFestivos;
             }
             catch (Exception)
             {
@@ -256,8 +256,8 @@ namespace LogNegocio.DA.Nomina
             DateTime FecFes = Convert.ToDateTime(reader["FES_DFECHA"]);
             string Descripcion = reader["FES_CDESCRIPCION"].ToString();
 
-            VOFestivos pFile = new VOFestivos(FecFes, Descripcion);
-            return pFile;
+            VOFestivos objFestivo = new VOFestivos(FecFes, Descripcion);
+            return objFestivo;
         }
 
         #endregion READERS DB

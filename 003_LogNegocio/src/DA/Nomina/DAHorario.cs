@@ -22,7 +22,7 @@ namespace LogNegocio.DA.Nomina
         public string Crear(VO.VOEntidadBasica objEntidadBasica)
         {
             VOHorario objHorario = (VOHorario)objEntidadBasica;
-            string msgError = "OK";
+            string resultado = "OK";
             SqlConnection miConexion = new SqlConnection(Connect.getConexion());
             SqlTransaction trans = null;
             try
@@ -60,7 +60,7 @@ namespace LogNegocio.DA.Nomina
 
                 trans.Commit();
 
-                return msgError;
+                return resultado;
             }
             catch (Exception e)
             {
@@ -85,7 +85,7 @@ namespace LogNegocio.DA.Nomina
         public string Actualizar(VO.VOEntidadBasica objEntidadBasica)
         {
             VOHorario objHorario = (VOHorario)objEntidadBasica;
-            string msgError = "OK";
+            string resultado = "OK";
             SqlConnection miConexion = new SqlConnection(Connect.getConexion());
             SqlTransaction trans = null;
             try
@@ -124,7 +124,7 @@ namespace LogNegocio.DA.Nomina
                 cmd.ExecuteNonQuery();
 
                 trans.Commit();
-                return msgError;
+                return resultado;
             }
             catch (Exception e)
             {
@@ -145,7 +145,7 @@ namespace LogNegocio.DA.Nomina
         /// </summary>
         public string Eliminar(string idEntidadBasica)
         {
-            string msgError = "OK";
+            string resultado = "OK";
             SqlConnection miConexion = new SqlConnection(Connect.getConexion());
 
             SqlTransaction trans = null;
@@ -161,7 +161,7 @@ namespace LogNegocio.DA.Nomina
                 cmd.ExecuteNonQuery();
                 trans.Commit();
 
-                return msgError;
+                return resultado;
             }
             catch(Exception e)
             {

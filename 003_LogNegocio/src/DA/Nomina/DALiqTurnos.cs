@@ -255,7 +255,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> lstEmpleadosAusencia = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> lstLiqTurnos = new List<VOEntidadBasica>();
                 using (SqlConnection myConnection = new SqlConnection(Connect.getConexion()))
                 {
                     myConnection.Open();
@@ -269,10 +269,10 @@ namespace LogNegocio.DA.Nomina
                     // the full settlement column set.
                     while (dr.Read())
                     {
-                        lstEmpleadosAusencia.Add(read_From_DataReader(dr));
+                        lstLiqTurnos.Add(read_From_DataReader(dr));
                     }
                 }
-                return lstEmpleadosAusencia;
+                return lstLiqTurnos;
             }
             catch (Exception)
             {
@@ -410,7 +410,7 @@ namespace LogNegocio.DA.Nomina
                     // the day or the month comes first depends on that culture. Unparsable text
                     // throws FormatException. A null string gives DateTime.MinValue, which lies
                     // outside the SQL datetime range and fails when the command runs.
-                    SqlDataAdapter objCmd = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_Turnos", myConnection)
+                    SqlDataAdapter adaptador = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_Turnos", myConnection)
                     {
                         CommandType = CommandType.StoredProcedure,
                         Parameters =
@@ -426,7 +426,7 @@ namespace LogNegocio.DA.Nomina
                     });
                     // Each result set the procedure returns becomes its own table (Table, Table1,
                     // ...) in the DataSet. Callers rely on that order.
-                    objCmd.Fill(ds);
+                    adaptador.Fill(ds);
                    
                 }
                 return ds;
@@ -449,7 +449,7 @@ namespace LogNegocio.DA.Nomina
 
                     // Takes the same filters and date parsing as get_Rep_LiqTurnos, including the
                     // job title code.
-                    SqlDataAdapter objCmd = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_TiempoVlr", myConnection)
+                    SqlDataAdapter adaptador = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_TiempoVlr", myConnection)
                     {
                         CommandType = CommandType.StoredProcedure,
                         Parameters =
@@ -463,7 +463,7 @@ namespace LogNegocio.DA.Nomina
                                 new SqlParameter("@LIT_DFECHA_FIN",  Convert.ToDateTime(fechaFin))
                             }
                     });
-                    objCmd.Fill(ds);
+                    adaptador.Fill(ds);
 
                 }
                 return ds;
@@ -486,7 +486,7 @@ namespace LogNegocio.DA.Nomina
 
                     // This procedure takes no job title code. The date strings are parsed with the
                     // current culture, as in the other reports.
-                    SqlDataAdapter objCmd = new SqlDataAdapter(new SqlCommand("sp_Rep_HorasTurno", myConnection)
+                    SqlDataAdapter adaptador = new SqlDataAdapter(new SqlCommand("sp_Rep_HorasTurno", myConnection)
                     {
                         CommandType = CommandType.StoredProcedure,
                         Parameters =
@@ -499,7 +499,7 @@ namespace LogNegocio.DA.Nomina
                                 new SqlParameter("@LIT_DFECHA_FIN",  Convert.ToDateTime(fechaFin))
                             }
                     });
-                    objCmd.Fill(ds);
+                    adaptador.Fill(ds);
 
                 }
                 return ds;
@@ -522,7 +522,7 @@ namespace LogNegocio.DA.Nomina
 
                     // No job title filter. The date strings follow the same culture rule as the
                     // other reports.
-                    SqlDataAdapter objCmd = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_TiempoHabil", myConnection)
+                    SqlDataAdapter adaptador = new SqlDataAdapter(new SqlCommand("sp_Rep_Liq_TiempoHabil", myConnection)
                     {
                         CommandType = CommandType.StoredProcedure,
                         Parameters =
@@ -535,7 +535,7 @@ namespace LogNegocio.DA.Nomina
                                 new SqlParameter("@LIT_DFECHA_FIN",  Convert.ToDateTime(fechaFin))
                             }
                     });
-                    objCmd.Fill(ds);
+                    adaptador.Fill(ds);
 
                 }
                 return ds;
@@ -558,7 +558,7 @@ namespace LogNegocio.DA.Nomina
 
                     // No job title filter. The date strings follow the same culture rule as the
                     // other reports.
-                    SqlDataAdapter objCmd = new SqlDataAdapter(new SqlCommand("sp_Rep_Inasistencia", myConnection)
+                    SqlDataAdapter adaptador = new SqlDataAdapter(new SqlCommand("sp_Rep_Inasistencia", myConnection)
                     {
                         CommandType = CommandType.StoredProcedure,
                         Parameters =
@@ -571,7 +571,7 @@ namespace LogNegocio.DA.Nomina
                                 new SqlParameter("@LIT_DFECHA_FIN",  Convert.ToDateTime(fechaFin))
                             }
                     });
-                    objCmd.Fill(ds);
+                    adaptador.Fill(ds);
 
                 }
                 return ds;
@@ -587,7 +587,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOLiqTurnos> lstNomMes = new List<VOLiqTurnos>();
+                List<VOLiqTurnos> lstLiqTurnos = new List<VOLiqTurnos>();
                 using (SqlConnection myConnection = new SqlConnection(Connect.getConexion()))
                 {
                     myConnection.Open();
@@ -610,10 +610,10 @@ namespace LogNegocio.DA.Nomina
 
                     while (dr.Read())
                     {
-                        lstNomMes.Add(read_From_DataReader(dr));
+                        lstLiqTurnos.Add(read_From_DataReader(dr));
                     }
                 }
-                return lstNomMes;
+                return lstLiqTurnos;
             }
             catch (Exception)
             {
@@ -629,7 +629,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOLiqTurnos> lstNomMes = new List<VOLiqTurnos>();
+                List<VOLiqTurnos> lstLiqTurnos = new List<VOLiqTurnos>();
                 using (SqlConnection myConnection = new SqlConnection(Connect.getConexion()))
                 {
                     myConnection.Open();
@@ -650,10 +650,10 @@ namespace LogNegocio.DA.Nomina
 
                     while (dr.Read())
                     {
-                        lstNomMes.Add(read_From_DataReader(dr));
+                        lstLiqTurnos.Add(read_From_DataReader(dr));
                     }
                 }
-                return lstNomMes;
+                return lstLiqTurnos;
             }
             catch (Exception)
             {
@@ -670,7 +670,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOLiqTurnos> lstNomMes = new List<VOLiqTurnos>();
+                List<VOLiqTurnos> lstLiqTurnos = new List<VOLiqTurnos>();
                 using (SqlConnection myConnection = new SqlConnection(Connect.getConexion()))
                 {
                     myConnection.Open();
@@ -690,10 +690,10 @@ namespace LogNegocio.DA.Nomina
 
                     while (dr.Read())
                     {
-                        lstNomMes.Add(read_From_DataReader(dr));
+                        lstLiqTurnos.Add(read_From_DataReader(dr));
                     }
                 }
-                return lstNomMes;
+                return lstLiqTurnos;
             }
             catch (Exception)
             {

@@ -171,7 +171,7 @@ namespace LogNegocio.DA.Nomina
         /// <returns>Entidad básica relleno con los datos recuperados de la BD</returns>
         public VOEntidadBasica Buscar(string idEntidadBasica)
         {
-            VOProgAusentismo pFile = null;
+            VOProgAusentismo objAusentismo = null;
             using (SqlConnection con = new SqlConnection(Connect.getConexion()))
             {
                 con.Open();
@@ -183,10 +183,10 @@ namespace LogNegocio.DA.Nomina
                 // Only the first row is used. Null is returned when nothing matches.
                 if (reader.Read())
                 {
-                    pFile = read_From_DataReader(reader);
+                    objAusentismo = read_From_DataReader(reader);
                 }
             }
-            return pFile;
+            return objAusentismo;
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> listTurnos = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> listAusent = new List<VOEntidadBasica>();
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
                     con.Open();
@@ -207,10 +207,10 @@ namespace LogNegocio.DA.Nomina
 
                     while (reader.Read())
                     {
-                        listTurnos.Add(read_From_DataReader(reader));
+                        listAusent.Add(read_From_DataReader(reader));
                     }
                 }
-                return listTurnos;
+                return listAusent;
             }
             catch (Exception)
             {

@@ -24,7 +24,7 @@ namespace LogNegocio.DA.Nomina
         {
             // A wrong entity type throws InvalidCastException here, before any connection is
             // opened.
-            VOProgTurno pFile = (VOProgTurno)objEntidadBasica;
+            VOProgTurno objProgTurno = (VOProgTurno)objEntidadBasica;
 
             string Mensaje = "OK";
             SqlConnection con = new SqlConnection(Connect.getConexion());
@@ -38,10 +38,10 @@ namespace LogNegocio.DA.Nomina
                 SqlCommand cmm = new SqlCommand("spCrear_EmpTurno", con); //nombre del SP
                 cmm.CommandType = CommandType.StoredProcedure;
                
-                cmm.Parameters.Add(new SqlParameter("@EMP_CID", pFile.EmpleadoId));
-                cmm.Parameters.Add(new SqlParameter("@TUR_CID", pFile.TurnoId));
-                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_INI", pFile.FecProg_Inicio));
-                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_FIN", pFile.FecProg_Fin));
+                cmm.Parameters.Add(new SqlParameter("@EMP_CID", objProgTurno.EmpleadoId));
+                cmm.Parameters.Add(new SqlParameter("@TUR_CID", objProgTurno.TurnoId));
+                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_INI", objProgTurno.FecProg_Inicio));
+                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_FIN", objProgTurno.FecProg_Fin));
                                 
                 cmm.Transaction = myTransaction;
                 cmm.ExecuteNonQuery();
@@ -64,7 +64,7 @@ namespace LogNegocio.DA.Nomina
 
         public string Actualizar(VOEntidadBasica objEntidadBasica)
         {
-            VOProgTurno pFile = (VOProgTurno)objEntidadBasica;
+            VOProgTurno objProgTurno = (VOProgTurno)objEntidadBasica;
 
             string Mensaje = "OK";
             SqlConnection con = new SqlConnection(Connect.getConexion());
@@ -81,11 +81,11 @@ namespace LogNegocio.DA.Nomina
 
                 // EMT_NID identifies the schedule row. Employee, shift and dates are all
                 // overwritten with the entity's values.
-                cmm.Parameters.Add(new SqlParameter("@EMT_NID", pFile.Id));
-                cmm.Parameters.Add(new SqlParameter("@EMP_CID", pFile.EmpleadoId));
-                cmm.Parameters.Add(new SqlParameter("@TUR_CID", pFile.TurnoId));
-                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_INI", pFile.FecProg_Inicio));
-                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_FIN", pFile.FecProg_Fin));
+                cmm.Parameters.Add(new SqlParameter("@EMT_NID", objProgTurno.Id));
+                cmm.Parameters.Add(new SqlParameter("@EMP_CID", objProgTurno.EmpleadoId));
+                cmm.Parameters.Add(new SqlParameter("@TUR_CID", objProgTurno.TurnoId));
+                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_INI", objProgTurno.FecProg_Inicio));
+                cmm.Parameters.Add(new SqlParameter("@EMT_DFEC_FIN", objProgTurno.FecProg_Fin));
 
 
                 cmm.Transaction = myTransaction;
@@ -149,7 +149,7 @@ namespace LogNegocio.DA.Nomina
         /// <returns>Entidad básica relleno con los datos recuperados de la BD</returns>
         public VOEntidadBasica Buscar(string idEntidadBasica)
         {
-            VOProgTurno pFile = null;
+            VOProgTurno objProgTurno = null;
             using (SqlConnection con = new SqlConnection(Connect.getConexion()))
             {
                 con.Open();
@@ -162,11 +162,11 @@ namespace LogNegocio.DA.Nomina
 
                 if (reader.Read())
                 {
-                    pFile = read_From_DataReader(reader);
+                    objProgTurno = read_From_DataReader(reader);
                 }
             }
             // Null when the procedure returns no rows.
-            return pFile;
+            return objProgTurno;
         }
 
         /// <summary>

@@ -174,7 +174,7 @@ namespace LogNegocio.DA.Nomina
         {
             try
             {
-                List<VOEntidadBasica> parmList = new List<VOEntidadBasica>();
+                List<VOEntidadBasica> lstSucursal = new List<VOEntidadBasica>();
 
                 using (SqlConnection con = new SqlConnection(Connect.getConexion()))
                 {
@@ -184,10 +184,10 @@ namespace LogNegocio.DA.Nomina
                     SqlDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        parmList.Add(read_From_DataReader(reader));
+                        lstSucursal.Add(read_From_DataReader(reader));
                     }
                 }
-                return parmList;
+                return lstSucursal;
             }
             catch (Exception)
             {

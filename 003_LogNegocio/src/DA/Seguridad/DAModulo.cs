@@ -23,10 +23,10 @@ namespace LogNegocio.DA.Seguridad
                 conn.Open();
                 SqlCommand command = new SqlCommand("SpGetModulo", conn);
                 command.CommandType = System.Data.CommandType.StoredProcedure;
-                SqlDataReader read = command.ExecuteReader();
-                while (read.Read())
+                SqlDataReader reader = command.ExecuteReader();
+                while (reader.Read())
                 {
-                    modulos.Add(Read(read));
+                    modulos.Add(Read(reader));
                 }
             }
             return modulos;

@@ -123,11 +123,11 @@ namespace LogNegocio.DA.Seguridad
             VOUsuario usuario = null;
             try
             {
-                String conn = Connect.getConexion();
-                using (SqlConnection conEtn = new SqlConnection(conn))
+                String strConnection = Connect.getConexion();
+                using (SqlConnection conn = new SqlConnection(strConnection))
                 {
-                    conEtn.Open();
-                    SqlCommand command = new SqlCommand("SpGetUsuarioNombre", conEtn)
+                    conn.Open();
+                    SqlCommand command = new SqlCommand("SpGetUsuarioNombre", conn)
                     {
                         Parameters = { new SqlParameter("@USU_USUARIO", nombreUsuario) }, 
                         CommandType = System.Data.CommandType.StoredProcedure
