@@ -231,7 +231,7 @@ namespace LogNegocio.DA.Generales
                     // Each row is mapped by read_From_DataReader, so a NULL in DAT_NID or
                     // GEN_CBDELSISTEMA throws and stops the whole read.
                     while (reader.Read())
-                        listaGenerales.Add((VOEntidadBasica)read_From_DataReader(reader));
+                        listaGenerales.Add(read_From_DataReader(reader));
                 }
                 return listaGenerales;
 
@@ -339,8 +339,7 @@ namespace LogNegocio.DA.Generales
             int tipo = Convert.ToInt32(reader["DAT_NID"]);
             string Valor = reader["GEN_CVALOR"].ToString();
             bool delSistema = Convert.ToBoolean(reader["GEN_BDELSISTEMA"]);
-            VOGenerales resultado = new VOGenerales(codigo, descripcion, tipo, Valor, delSistema);
-            return resultado;
+            return new VOGenerales(codigo, descripcion, tipo, Valor, delSistema);
         }
 
         #endregion

@@ -47,9 +47,7 @@ namespace LogNegocio.DA.Generales
             // Throws if DAT_NID is NULL, since Convert.ToInt32 does not accept DBNull.
             int idTipo = Convert.ToInt32(reader["DAT_NID"]);
             string descripcion = reader["DAT_CDESCRIPCION"].ToString();           
-            VOTipoDato resultado = new VOTipoDato(idTipo,descripcion);
-
-            return resultado;
+            return new VOTipoDato(idTipo,descripcion);
         }
 
         #endregion

@@ -48,9 +48,7 @@ namespace LogNegocio.DA.Generales
             int tipoId = Convert.ToInt32(reader["TID_NID"]);
             string idCodigo = reader["TID_CCODIGO"].ToString();
             string nombre = reader["TID_CNOMBRE"].ToString();
-            VOTipoIdentificacion resultado = new VOTipoIdentificacion(tipoId, idCodigo, nombre);
-            
-            return resultado;
+            return new VOTipoIdentificacion(tipoId, idCodigo, nombre);
         }
 
         #endregion

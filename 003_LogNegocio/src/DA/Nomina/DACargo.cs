@@ -164,7 +164,7 @@ namespace LogNegocio.DA.Nomina
                     // spGet_AllCargos must return CAR_CID and CAR_CNOMBRE, the columns the mapper
                     // reads.
                     SqlDataReader reader = cm.ExecuteReader();
-                    while (reader.Read()) lstCargo.Add((VOEntidadBasica)read_From_DataReader(reader));
+                    while (reader.Read()) lstCargo.Add(read_From_DataReader(reader));
                 }
                 return lstCargo;
             }

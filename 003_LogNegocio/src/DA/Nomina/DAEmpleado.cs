@@ -352,7 +352,6 @@ namespace LogNegocio.DA.Nomina
         {
             List<VOEmpleado> lstEmpleados = new List<VOEmpleado>();
 
-            VOEmpleado vEmpleado = null;
 
             using (SqlConnection cn = new SqlConnection(Connect.getConexion()))
             {
@@ -374,8 +373,7 @@ namespace LogNegocio.DA.Nomina
 
                 while (reader.Read())
                 {
-                    vEmpleado = read_From_DataReader(reader);
-                    lstEmpleados.Add(vEmpleado);
+                    lstEmpleados.Add(read_From_DataReader(reader));
                 }              
             }
             return lstEmpleados;

@@ -216,9 +216,7 @@ namespace LogNegocio.DA.Nomina
             int legth = reader["FPT_NLENGTH"] == DBNull.Value ? 0 :Convert.ToInt32(reader["FPT_NLENGTH"]);
             int flag = reader["FPT_NFLAG"] == DBNull.Value ? 0 : Convert.ToInt32(reader["FPT_NFLAG"]);
 
-            VOFPT resultado = new VOFPT(idFinger, empleado, FP,legth, flag);  
-            
-            return resultado;
+            return new VOFPT(idFinger, empleado, FP,legth, flag);
         }
 
           /// <summary>
@@ -230,7 +228,6 @@ namespace LogNegocio.DA.Nomina
          {
              // Returns an empty list when the employee has no templates stored.
              List<VOFPT> listaIn = new List<VOFPT>();
-             VOFPT voFPT = null;
 
              using (SqlConnection conexion = new SqlConnection(Connect.getConexion()))
              {
@@ -243,8 +240,7 @@ namespace LogNegocio.DA.Nomina
                  SqlDataReader reader = cmd.ExecuteReader();
                  while (reader.Read())
                  {
-                     voFPT = read_From_DataReader(reader);
-                     listaIn.Add(voFPT);
+                     listaIn.Add(read_From_DataReader(reader));
                  }
              }
              return listaIn;

@@ -256,8 +256,7 @@ namespace LogNegocio.DA.Nomina
             DateTime FecFes = Convert.ToDateTime(reader["FES_DFECHA"]);
             string Descripcion = reader["FES_CDESCRIPCION"].ToString();
 
-            VOFestivos objFestivo = new VOFestivos(FecFes, Descripcion);
-            return objFestivo;
+            return new VOFestivos(FecFes, Descripcion);
         }
 
         #endregion READERS DB

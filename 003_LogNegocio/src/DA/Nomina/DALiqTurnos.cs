@@ -358,7 +358,7 @@ namespace LogNegocio.DA.Nomina
 
             // The arguments are positional and must follow the constructor's order. The job title
             // goes third, right after the names, even though it is read after the shift name.
-            VOLiqTurnos pObjeto = new VOLiqTurnos(
+            return new VOLiqTurnos(
                                       pPjEmpleadoId,
                                       pPjEmpleadoNombres,
                                       pPjNombreCargo,
@@ -393,7 +393,6 @@ namespace LogNegocio.DA.Nomina
                                       pPjLiq_HE_F_N_VLR,
                                       pPjHorasHabilTra,
                                       pPjVlrHorasHabiles);
-            return pObjeto;
         }
 
         public static DataSet get_Rep_LiqTurnos(string codigoEmp, string codigoSuc, string CodigoCenCosto,

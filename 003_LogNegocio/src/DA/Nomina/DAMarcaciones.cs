@@ -217,7 +217,7 @@ namespace LogNegocio.DA.Nomina
                     SqlDataReader reader = cmd.ExecuteReader();
 
                     while (reader.Read())
-                        datos.Add((VOEntidadBasica)read_From_DataReader(reader));
+                        datos.Add(read_From_DataReader(reader));
                 }
                 return datos;
             }

@@ -201,7 +201,7 @@ namespace LogNegocio.DA.Nomina
                     cmd.CommandType = System.Data.CommandType.Text;
                     SqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
-                        listaVoPersonRestric.Add((VOEntidadBasica)read_From_DataReader(reader));
+                        listaVoPersonRestric.Add(read_From_DataReader(reader));
                 }
                 return listaVoPersonRestric;
 
@@ -293,8 +293,7 @@ namespace LogNegocio.DA.Nomina
             string codigo = reader["RES_CID"].ToString();
             string descripcion = reader["RES_CNOMBRE"].ToString();
             string empresa = reader["RES_CEMPRESA"].ToString();
-            VOPersonRestric resultado = new VOPersonRestric(codigo, descripcion,empresa);
-            return resultado;
+            return new VOPersonRestric(codigo, descripcion,empresa);
         }
 
         #endregion

@@ -269,9 +269,8 @@ namespace LogNegocio.DA.Nomina
 
             // .Value throws InvalidOperationException when the absence start or end column is
             // DBNull, so every row must carry both dates. The paid-time dates may stay null.
-            VOProgAusentismo pAusent = new VOProgAusentismo(AusID, TipoAusentId, TipoAusentStr, EmpleadoId, tmpFecAus_Ini.Value, tmpFecAus_Fin.Value,
+            return new VOProgAusentismo(AusID, TipoAusentId, TipoAusentStr, EmpleadoId, tmpFecAus_Ini.Value, tmpFecAus_Fin.Value,
                                                                 PagarTiempo, tmpFecPag_Ini, tmpFecPag_Fin);
-            return pAusent;
         }
 
         /// <summary>

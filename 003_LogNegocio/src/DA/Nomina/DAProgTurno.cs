@@ -236,8 +236,7 @@ namespace LogNegocio.DA.Nomina
 
             // .Value makes the start date required and throws InvalidOperationException when
             // EMT_DFEC_INI is null. The end date stays nullable for open-ended schedules.
-            VOProgTurno pProgTur = new VOProgTurno(EmpTur_Id, Turno_Id, Descripcion, Empleado_Id, tmpFecIni.Value, tmpFecFin);
-            return pProgTur;
+            return new VOProgTurno(EmpTur_Id, Turno_Id, Descripcion, Empleado_Id, tmpFecIni.Value, tmpFecFin);
         }
 
         /// <summary>

@@ -319,9 +319,7 @@ namespace LogNegocio.DA.Nomina
             int CantDias = Convert.ToInt32(reader["TUR_NDIASCICLO"]);
             DateTime FecIniciaDesde = Convert.ToDateTime(reader["TUR_DDESDE"]);
 
-            VOTurno objTurno = new VOTurno(Codigo, Nombre, UnidadesCiclo, CantDias, FecIniciaDesde);
-
-            return (objTurno);
+            return new VOTurno(Codigo, Nombre, UnidadesCiclo, CantDias, FecIniciaDesde);
         }
         /// <summary>
         /// Lists the shifts scheduled for an employee between two dates. The dates are sent as
@@ -330,7 +328,6 @@ namespace LogNegocio.DA.Nomina
         public static List<VOTurno> ListaTurnosProgramados_XEMP(string pEmpleadoId, DateTime pFechaAnteriorMar, DateTime pFechaMar)
         {
             List<VOTurno> Lista = new List<VOTurno>();
-            VOTurno objTurno = null;
 
             // The month and day are zero-padded so the string is always 8 characters for 4-digit
             // years; for example, 5 March 2013 becomes "20130305".
@@ -348,8 +345,7 @@ namespace LogNegocio.DA.Nomina
                 var reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    objTurno = read_From_DataReader(reader);
-                    Lista.Add(objTurno);
+                    Lista.Add(read_From_DataReader(reader));
                 }
             }
             return (Lista);
@@ -357,7 +353,6 @@ namespace LogNegocio.DA.Nomina
         public static List<VOTurno> ListaTurnosProgramados_XEMP(string pEmpleadoId, DateTime pFecha)
         {
             List<VOTurno> Lista = new List<VOTurno>();
-            VOTurno objTurno = null;
 
             // Removes the time of day by rebuilding the date from text. For example, 2013-03-05
             // 14:30 becomes 2013-03-05 00:00. The parse depends on the current culture accepting
@@ -374,8 +369,7 @@ namespace LogNegocio.DA.Nomina
                 var reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    objTurno = read_From_DataReader(reader);
-                    Lista.Add(objTurno);
+                    Lista.Add(read_From_DataReader(reader));
                 }
             }
             return (Lista);
@@ -424,7 +418,6 @@ namespace LogNegocio.DA.Nomina
         public static List<VOTurno> GetAll_Turnos()
         {
             List<VOTurno> Lista = new List<VOTurno>();
-            VOTurno ObjTurno = null;
             using (SqlConnection conn = new SqlConnection(Connect.getConexion()))
             {
                 conn.Open();
@@ -433,8 +426,7 @@ namespace LogNegocio.DA.Nomina
                 var reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    ObjTurno = read_From_DataReader(reader);
-                    Lista.Add(ObjTurno);
+                    Lista.Add(read_From_DataReader(reader));
                 }
             }
             return (Lista);

@@ -27,10 +27,8 @@ namespace LogNegocio.DA.Seguridad
                 command.ExecuteNonQuery();
                 id = Convert.ToInt32(command.Parameters[0].Value);
             }
-            int moduleId;
             foreach(VOModulo.Modulo module in perfil.Modulos ){
-                moduleId=(int)module;
-                CrearPerfilModulo(id, moduleId);
+                CrearPerfilModulo(id, (int)module);
             }
             return id;
         }
@@ -84,11 +82,9 @@ namespace LogNegocio.DA.Seguridad
             }
             // Actualizar  la  relación  de  permisos - perfil
             BorrarPerfilModulo(perfil.Id);
-            int moduleId;
             foreach (VOModulo.Modulo permission in perfil.Modulos)
             {
-                moduleId = (int)permission;
-                CrearPerfilModulo(perfil.Id, moduleId);
+                CrearPerfilModulo(perfil.Id, (int)permission);
             }
         }
         #endregion
