@@ -15,7 +15,7 @@ namespace LogNegocio.DA
         public static string getConexion()
         {
             // Throws NullReferenceException if the config file has no "BDConexion" entry, so every
-            // caller fails at its first line.
+            // caller fails as soon as it asks for the connection.
             return ConfigurationManager.ConnectionStrings["BDConexion"].ConnectionString;
         }   
     }  

@@ -77,8 +77,7 @@ namespace LogNegocio.DA.Generales
             {
                 if (conexion.State != System.Data.ConnectionState.Closed)
                     conexion.Close();
-                // Dispose after Close returns the connection to the pool; both are needed because
-                // the connection is not in a using block.
+                // Close and Dispose release the connection, which is not in a using block.
                 conexion.Dispose();
             }
         }
@@ -229,7 +228,7 @@ namespace LogNegocio.DA.Generales
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
                     SqlDataReader reader = cmd.ExecuteReader();
                     // Each row is mapped by read_From_DataReader, so a NULL in DAT_NID or
-                    // GEN_CBDELSISTEMA throws and stops the whole read.
+                    // GEN_BDELSISTEMA throws and stops the whole read.
                     while (reader.Read())
                         listaGenerales.Add(read_From_DataReader(reader));
                 }

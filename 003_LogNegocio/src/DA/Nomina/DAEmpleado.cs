@@ -440,7 +440,7 @@ namespace LogNegocio.DA.Nomina
                 SqlCommand cm = new SqlCommand("spGet_CuantosEmpActivos", cn);
                 cm.CommandType = CommandType.StoredProcedure;
                 // The direct (int) cast requires the procedure to return an int in the first
-                // column; a NULL or empty result throws NullReferenceException, and a bigint or
+                // column; an empty result throws NullReferenceException, and a NULL, a bigint or a
                 // decimal throws InvalidCastException.
                 cantidadActivos = (int)cm.ExecuteScalar();
             }
