@@ -15,9 +15,9 @@ namespace Reportes.DA
         /// </summary>
         public static List<VOInterfaseOfimatica> Get_InterfazOfimatica(String codigoEmp, String codigoSuc, String CodigoCenCosto, String codigoCla, DateTime fechaIni,DateTime fechaFin)
         {
-            VOInterfaseOfimatica voAdvertenciaPermiso;
+            VOInterfaseOfimatica voInterfaz;
 
-            List<VOInterfaseOfimatica> listaVoAdvertenciaPermiso = new List<VOInterfaseOfimatica>();
+            List<VOInterfaseOfimatica> listaVoInterfaz = new List<VOInterfaseOfimatica>();
 
             using (SqlConnection conn = new SqlConnection(Connect.getConexion()))
             {
@@ -38,26 +38,26 @@ namespace Reportes.DA
 
                 while (reader.Read())
                 {
-                    voAdvertenciaPermiso = new VOInterfaseOfimatica();
+                    voInterfaz = new VOInterfaseOfimatica();
 
-                    voAdvertenciaPermiso.IdDispositivo = reader["IdDispositivo"].ToString();
-                    voAdvertenciaPermiso.Identificacion = reader["EMP_CNUM_DOC"].ToString();
+                    voInterfaz.IdDispositivo = reader["IdDispositivo"].ToString();
+                    voInterfaz.Identificacion = reader["EMP_CNUM_DOC"].ToString();
                     // Convert.ToDateTime throws on DBNull, so one null LIT_DFECHA aborts the whole
                     // read. The ToString fields instead turn DBNull into an empty string.
-                    voAdvertenciaPermiso.Fecha = Convert.ToDateTime(reader["LIT_DFECHA"]);
-                    voAdvertenciaPermiso.Grupo = reader["Grupo"].ToString();
-                    voAdvertenciaPermiso.Concepto = reader["CONCEPTO"].ToString();
-                    voAdvertenciaPermiso.Valor = reader["VALOR"].ToString();
+                    voInterfaz.Fecha = Convert.ToDateTime(reader["LIT_DFECHA"]);
+                    voInterfaz.Grupo = reader["Grupo"].ToString();
+                    voInterfaz.Concepto = reader["CONCEPTO"].ToString();
+                    voInterfaz.Valor = reader["VALOR"].ToString();
                     // Horas is filled from the CANTIDAD column and kept as text.
-                    voAdvertenciaPermiso.Horas =reader["CANTIDAD"].ToString();
+                    voInterfaz.Horas =reader["CANTIDAD"].ToString();
 
 
-                    listaVoAdvertenciaPermiso.Add(voAdvertenciaPermiso);
+                    listaVoInterfaz.Add(voInterfaz);
                 }
             }
 
 
-            return listaVoAdvertenciaPermiso;
+            return listaVoInterfaz;
         }
 
 

@@ -21,7 +21,7 @@ namespace Reportes.DA
         public static List<VORepAusentismos> Get_Ausentismos_aExcel(String codigoEmp, String codigoSuc, String CodigoCenCosto, String codigoCla, DateTime fechaIni,DateTime fechaFin)
         {
            
-            List<VORepAusentismos> listaVoInasistencia = new List<VORepAusentismos>();
+            List<VORepAusentismos> listaVoAusentismos = new List<VORepAusentismos>();
 
             using (SqlConnection conn = new SqlConnection(Connect.getConexion()))
             {
@@ -46,11 +46,11 @@ namespace Reportes.DA
                 while (reader.Read())
                 {
                     //Mientras el cursor tenga registros
-                    listaVoInasistencia.Add(Read(reader));
+                    listaVoAusentismos.Add(Read(reader));
                 }
             }
                 // Returns an empty list, not null, when the procedure yields no rows.
-                return listaVoInasistencia;
+                return listaVoAusentismos;
         }
 
 

@@ -59,29 +59,27 @@ namespace Reportes.DA
 
 
         /// <summary>
-        /// Carga datos de marcaje
+        /// Carga datos de inasistencia
         /// </summary>
         /// <param name="reader">Resulset database</param>
-        /// <returns>Datos de marcaje en VO</returns>
+        /// <returns>Datos de inasistencia en VO</returns>
         private static VORepInasistencia Read(SqlDataReader reader)
         {
             // The date is kept as text formatted by the current culture, and DBNull gives an empty
             // string.
-            String fechamarcaje = reader["LIT_DFECHA"].ToString();
-            String relojid = reader["TID_CCODIGO"].ToString();
+            String fechaLiq = reader["LIT_DFECHA"].ToString();
+            String codTipoId = reader["TID_CCODIGO"].ToString();
             String empleadocedula = reader["EMP_CNUM_DOC"].ToString();
             String empleadoNombre = reader["NOMBRE"].ToString();
             String cargoNombre = reader["CAR_CNOMBRE"].ToString();
             String sucursalNombre = reader["SUC_CNOMBRE"].ToString();
-            // tipoAccion holds HOR_TENTRADA and posAccion holds HOR_TSALIDA, the entry and exit
-            // hours.
-            String tipoAccion = reader["HOR_TENTRADA"].ToString();
-            String posAccion = reader["HOR_TSALIDA"].ToString();
+            String horaEntrada = reader["HOR_TENTRADA"].ToString();
+            String horaSalida = reader["HOR_TSALIDA"].ToString();
 
             // The arguments are all strings and passed by position, so their order must follow the
             // VORepInasistencia constructor. A swap still compiles and silently misplaces fields.
-            return new VORepInasistencia(fechamarcaje, relojid, empleadocedula,
-                empleadoNombre, cargoNombre, sucursalNombre, tipoAccion, posAccion);
+            return new VORepInasistencia(fechaLiq, codTipoId, empleadocedula,
+                empleadoNombre, cargoNombre, sucursalNombre, horaEntrada, horaSalida);
 
         }
     }

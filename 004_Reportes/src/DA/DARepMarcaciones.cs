@@ -177,11 +177,11 @@ namespace Reportes.DA
             // string in the current culture's format.
             string fecha = reader["MAR_DFECHA"].ToString();
             string hora = reader["MAR_DFECHA"].ToString();
-            string estado = reader["TipoStr"].ToString();
-            string tipoMarca = reader["TipoNvoStr"].ToString();
+            string tipo = reader["TipoStr"].ToString();
+            string tipoNuevo = reader["TipoNvoStr"].ToString();
             string tipoAudit = reader["TipoAudStr"].ToString();
-            string motivo = reader["MAS_CDESCRIPCION"].ToString();
-            string marcaIng = reader["MAR_MANUAL"].ToString();
+            string estado = reader["MAS_CDESCRIPCION"].ToString();
+            string manual = reader["MAR_MANUAL"].ToString();
             string mensajeVal = reader["MSG_VALIDACION"].ToString();
             string idDispositivo = reader["IdDispositivo"].ToString();
             string nombDispositivo = reader["NombreDispositivo"].ToString();
@@ -189,7 +189,7 @@ namespace Reportes.DA
             // All twelve arguments are strings. They must stay in the constructor's order, because
             // a swap compiles without error.
             return new VORepMarcaciones(codEmp, empleado, fecha, hora, 
-                estado, tipoMarca, tipoAudit, motivo, marcaIng, mensajeVal, idDispositivo, nombDispositivo);
+                tipo, tipoNuevo, tipoAudit, estado, manual, mensajeVal, idDispositivo, nombDispositivo);
         }
         #endregion
     }

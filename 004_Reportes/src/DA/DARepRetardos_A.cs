@@ -83,8 +83,8 @@ namespace Reportes.DA
         private static VORepRetardos_A Read(SqlDataReader reader)
         {                       
             string fecha = reader["LIT_DFECHA"].ToString();
-            string codigoHorario = reader["TID_CCODIGO"].ToString();
-            string codigoEmp = reader["EMP_CNUM_DOC"].ToString();
+            string codTipoId = reader["TID_CCODIGO"].ToString();
+            string numDocId = reader["EMP_CNUM_DOC"].ToString();
             string nombreEmp = reader["EMP_CNOMBRES"].ToString();
             string horaIniAli = reader["HOR_TALIM_INI"].ToString();
             string horaFinAli = reader["HOR_TALIM_FIN"].ToString();
@@ -94,7 +94,7 @@ namespace Reportes.DA
             string cargo = reader["CAR_CNOMBRE"].ToString();
             string sucursal = reader["SUC_CNOMBRE"].ToString();
 
-            return new VORepRetardos_A(fecha,codigoHorario,codigoEmp,nombreEmp,horaIniAli,horaFinAli,horaSalAli,horaEntAli,horaTotalAli, cargo, sucursal);
+            return new VORepRetardos_A(fecha,codTipoId,numDocId,nombreEmp,horaIniAli,horaFinAli,horaSalAli,horaEntAli,horaTotalAli, cargo, sucursal);
         }
     }
 }
